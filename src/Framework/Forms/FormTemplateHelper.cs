@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
+using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.Data.Models;
+using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.API.Entities;
 using System.Collections;
 using VALNEVIK.Huxley.Utilities;
@@ -14,7 +16,16 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
     /// the user's saved custom forms whose subcategory matches.
     /// </summary>
     public class FormTemplateHelper : IFormTemplateHelper
-    {       
+    {
+        private readonly FormVisibility _formVisibility;
+        private readonly FormDataModelRepository _repository;
+
+        public FormTemplateHelper(IRFCompanyDataContext context)
+        {
+            _formVisibility = new FormVisibility(context.ProductProfile);
+            _repository = new FormDataModelRepository(context);
+        }
+
         public IEnumerable<FormTemplateDefinition> GetFormTemplateDefinitions(FormCategories category)
         {
             return GetFormTemplateDefinitions(category, FormSubCategories.None);
@@ -32,7 +43,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
             // One query covers every distinct category that produced at least one built-in form. A
             // pair whose category yields nothing contributes no custom forms.
-            var customFormList = DataModelsService.FormDataModelFactory.GetCustomFormsByCategory(allList.Select(x => (int?)x.TemplateInfo.Category).Distinct().ToList());
+            var customFormList = _repository.GetCustomFormsByCategory(allList.Select(x => (int?)x.TemplateInfo.Category).Distinct().ToList());
 
             pairList.ForEach(item => FillSubCategory(
                 (int?) item.SubCategory,
@@ -55,7 +66,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             foreach (var list in pairList.Select(p => GetFormTemplateDefinitionsForApi(p.Category, p.SubCategory)))
                 allList.AddRange(list);
 
-            var customFormList = DataModelsService.FormDataModelFactory.GetCustomFormsByCategory(allList.Select(x => (int?) x.TemplateInfo.Category).Distinct().ToList());
+            var customFormList = _repository.GetCustomFormsByCategory(allList.Select(x => (int?) x.TemplateInfo.Category).Distinct().ToList());
 
             pairList.ForEach(item => FillSubCategory(
                 (int?) item.SubCategory,
@@ -105,14 +116,14 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                 var list = new List<FormTemplateDefinition>();
 
                 // Excluded categories or subcategories yield an empty list before any lookup runs.
-                if (!subCategory.IsVisible() || !category.IsVisible())
+                if (!_formVisibility.IsVisible(subCategory) || !_formVisibility.IsVisible(category))
                 {
                     return list;
                 }
 
                 if (category != FormCategories.None)
                 {
-                    var formList = FormTypesUtil.GetFormTemplateInfos(f => f.Category == category && f.SubCategory == subCategory && f.FormType.IsVisible()).ToList();
+                    var formList = FormTypesUtil.GetFormTemplateInfos(f => f.Category == category && f.SubCategory == subCategory && _formVisibility.IsVisible(f.FormType)).ToList();
 
                     if (formList.Any())
                     {
@@ -137,7 +148,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
         private void FillCustomFormsByCategory(FormCategories category, FormSubCategories subCategory, List<FormTemplateDefinition> list)
         {
-            var customFormsList = DataModelsService.FormDataModelFactory.GetCustomFormsByCategory((int?) category);
+            var customFormsList = _repository.GetCustomFormsByCategory((int?) category);
             FillSubCategory((int?) subCategory, list, customFormsList);
 
         }
@@ -154,7 +165,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             {
                 if (item.FormSubCategory.HasValue)
                 {
-                    DataModelsService.FormDataModelFactory.GetFormCategoryAndSubCategory((FormTemplateType)item.FormSubCategory.Value, out category, out subcategory);
+                    FormDataModelFactory.GetFormCategoryAndSubCategory((FormTemplateType)item.FormSubCategory.Value, out category, out subcategory);
                     if (subcategory == subCategory)
                     {
                         listDefinitions.Add(new FormTemplateDefinition((FormTemplateType)item.FormSubCategory.Value, item.FormName, item.Description));

@@ -2,24 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
-using VALNEVIK.Huxley.RF.Resources.Utilities;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.API.Configuration;
 
 namespace VALNEVIK.Huxley.RF.Framework.Forms
 {
     /// <summary>
-    /// Exclusion sets are computed once, on first use, from the product code and compliance region
-    /// at that moment. Later changes to either are not picked up.
+    /// Exclusion sets are computed once, on construction, from the product code and compliance
+    /// region of the profile given. Later changes to either are not picked up.
     /// </summary>
-    internal static class FormVisibility
+    public class FormVisibility
     {
-        private static ISet<FormCategories> _categoryExclusionList;
-        private static ISet<FormSubCategories> _subCategoryExclusionList;
-        private static ISet<FormTemplateType> _formExclusionList;
+        private readonly IProductProfile _productProfile;
+        private ISet<FormCategories> _categoryExclusionList;
+        private ISet<FormSubCategories> _subCategoryExclusionList;
+        private ISet<FormTemplateType> _formExclusionList;
 
-        static FormVisibility()
+        public FormVisibility(IProductProfile productProfile)
         {
+            _productProfile = productProfile;
             _categoryExclusionList = new HashSet<FormCategories>();
             _subCategoryExclusionList = new HashSet<FormSubCategories>();
             _formExclusionList = new HashSet<FormTemplateType>();
@@ -34,7 +35,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// This method is the actual rule on whether we should see the form
         /// </summary>
         /// <param name="formCategory">Form Category</param>
-        public static bool IsVisible(this FormCategories formCategory)
+        public bool IsVisible(FormCategories formCategory)
         {
             return !_categoryExclusionList.Contains(formCategory);
         }
@@ -43,7 +44,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// This method is the actual rule on whether we should see the form
         /// </summary>
         /// <param name="formSubCategory">Form Sub Category</param>
-        public static bool IsVisible(this FormSubCategories formSubCategory)
+        public bool IsVisible(FormSubCategories formSubCategory)
         {
             return !_subCategoryExclusionList.Contains(formSubCategory);
         }
@@ -52,33 +53,33 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// This method is the actual rule on whether we should see the form
         /// </summary>
         /// <param name="formTemplateType">Form Template Type</param>
-        public static bool IsVisible(this FormTemplateType formTemplateType)
+        public bool IsVisible(FormTemplateType formTemplateType)
         {
             return !_formExclusionList.Contains(formTemplateType);
         }
 
         #region Setup Functions
 
-        private static void BuildCategoryExclusionList()
+        private void BuildCategoryExclusionList()
         {
             _categoryExclusionList = new HashSet<FormCategories>();
 
             Action<FormCategories> addToList = t => _categoryExclusionList.Add(t);
 
-            if (RFResourcesProductInfo.ProductCode == ProductCode.AccountOnline)
+            if (_productProfile.ProductCode == ProductCode.AccountOnline)
             {
                 addToList(FormCategories.PurchasesTransactionForms);
             }
 
             // Relies on ProductCode declaration order: any code declared below VALNEVIKBusiness
             // counts as a lower edition.
-            if (RFResourcesProductInfo.ProductCode < ProductCode.VALNEVIKBusiness || RFResourcesProductInfo.ProductComplianceRegion == ComplianceRegion.Japan)
+            if (_productProfile.ProductCode < ProductCode.VALNEVIKBusiness || _productProfile.ComplianceRegion == ComplianceRegion.Japan)
             {
                 addToList(FormCategories.SystemFormats);
                 addToList(FormCategories.POS);
             }
         }
-        private static void BuildSubCategoryExclusionList(IEnumerable<FormCategories> categoriesExcluded)        {
+        private void BuildSubCategoryExclusionList(IEnumerable<FormCategories> categoriesExcluded)        {
             _subCategoryExclusionList = new HashSet<FormSubCategories>();
 
             Action<FormSubCategories> addToList = t => _subCategoryExclusionList.Add(t);
@@ -86,7 +87,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             foreach (var list in categoriesExcluded.Select(c => FormTypesUtil.GetFormTemplateInfos(f => f.Category == c)))
                 list.Where(t => t.SubCategory != FormSubCategories.None).ForEach(t => addToList(t.SubCategory));
                                                                 
-            if (RFResourcesProductInfo.ProductCode == ProductCode.AccountOnline)
+            if (_productProfile.ProductCode == ProductCode.AccountOnline)
             {
                 addToList(FormSubCategories.AgedDebtorsOrBalances);
                 addToList(FormSubCategories.Remittance);
@@ -96,13 +97,13 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
             // These subcategories also cascade into form exclusions, because the form list is
             // built from this set afterwards.
-            if (RFResourcesProductInfo.ProductCode < ProductCode.VALNEVIKBusiness)
+            if (_productProfile.ProductCode < ProductCode.VALNEVIKBusiness)
             {                
                 addToList(FormSubCategories.DBF);
                 addToList(FormSubCategories.AABasedCustomTransactionForms);
             }            
         }
-        private static void BuildFormExclusionList(IEnumerable<FormSubCategories> subCategoriesExcluded)
+        private void BuildFormExclusionList(IEnumerable<FormSubCategories> subCategoriesExcluded)
         {
             _formExclusionList = new HashSet<FormTemplateType>();
 
@@ -111,17 +112,17 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             foreach(var list in subCategoriesExcluded.Select(c => FormTypesUtil.GetFormTemplateInfos(f => f.SubCategory == c)))           
                 list.Where(t => t.FormType != FormTemplateType.None).ForEach(t => addToList(t.FormType));
 
-            if (RFResourcesProductInfo.ProductCode < ProductCode.VALNEVIKBusiness)
+            if (_productProfile.ProductCode < ProductCode.VALNEVIKBusiness)
             {
                 addToList(FormTemplateType.AppPaymentRemittance);
             }
 
-            if (RFResourcesProductInfo.ProductComplianceRegion == ComplianceRegion.Japan)
+            if (_productProfile.ComplianceRegion == ComplianceRegion.Japan)
             {
                 // May already be present from the edition check above; the set ignores the
                 // duplicate.
                 addToList(FormTemplateType.AppPaymentRemittance);
-                if (RFResourcesProductInfo.ProductCode == ProductCode.AccountOnline)
+                if (_productProfile.ProductCode == ProductCode.AccountOnline)
                 {
                     addToList(FormTemplateType.QuoteDouble);
                     addToList(FormTemplateType.QuoteTotalProfitWithinAmount);

@@ -62,7 +62,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
           // Periods with no payroll equivalent map to -1, which is not a named PayrollReportPeriod
           // value.
           default:
-            return (PayrollReportPeriod) -1;
+            return (PayrollReportPeriod)(-1);
         }
       }
     }

@@ -6,14 +6,14 @@ using System.Drawing.Printing;
 
 using Microsoft.Windows.Controls.Ribbon;
 
-using VALNEVIK.Brivodex.RF.API.Core.Presentation;
-using VALNEVIK.Brivodex.RF.API.Core.Presentation.Windows;
-using VALNEVIK.Brivodex.RF.API.Core.Commands;
-using VALNEVIK.Brivodex.RF.Core.Presentation.Design.Commands;
-using VALNEVIK.Brivodex.RF.Core.Presentation.Services;
-using VALNEVIK.Brivodex.RF.Core.Presentation.Windows;
+using VALNEVIK.Huxley.RF.API.Core.Presentation;
+using VALNEVIK.Huxley.RF.API.Core.Presentation.Windows;
+using VALNEVIK.Huxley.RF.API.Core.Commands;
+using VALNEVIK.Huxley.RF.Core.Presentation.Design.Commands;
+using VALNEVIK.Huxley.RF.Core.Presentation.Services;
+using VALNEVIK.Huxley.RF.Core.Presentation.Windows;
 
-namespace VALNEVIK.Brivodex.RF.Framework.Windows
+namespace VALNEVIK.Huxley.RF.Framework.Windows
 {
 	public partial class FormPreviewRibbonWindow : RFRibbonWindow
 	{

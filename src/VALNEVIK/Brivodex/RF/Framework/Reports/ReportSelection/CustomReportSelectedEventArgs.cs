@@ -1,7 +1,7 @@
-using VALNEVIK.Brivodex.API.Entities;
+using VALNEVIK.Huxley.API.Entities;
 using System;
 
-namespace VALNEVIK.Brivodex.RF.Framework.Reports.ReportSelection
+namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection
 {
 	/// <summary>
 	/// Used for <see cref="CustomReportSelectedEventHandler"/>.

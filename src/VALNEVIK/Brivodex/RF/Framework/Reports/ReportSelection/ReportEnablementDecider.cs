@@ -1,9 +1,9 @@
-using VALNEVIK.Brivodex.API.Enums;
-using VALNEVIK.Brivodex.RF.Data.Models.DataModelsService;
-using ProductCode = VALNEVIK.Brivodex.API.Configuration.ProductCode;
-using ComplianceRegion = VALNEVIK.Brivodex.API.Configuration.ComplianceRegion;
+using VALNEVIK.Huxley.API.Enums;
+using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
+using ProductCode = VALNEVIK.Huxley.API.Configuration.ProductCode;
+using ComplianceRegion = VALNEVIK.Huxley.API.Configuration.ComplianceRegion;
 
-namespace VALNEVIK.Brivodex.RF.Framework.Reports.ReportSelection
+namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection
 {
     /// <summary>
     /// Each report's criteria is a single int holding bit groups: product (bits 0-3), region (bits

@@ -1,6 +1,6 @@
-using VALNEVIK.Brivodex.API.Configuration;
+using VALNEVIK.Huxley.API.Configuration;
 
-namespace VALNEVIK.Brivodex.RF.Framework.Reports.ReportSelection
+namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection
 {
     /// <summary>
     /// These are the inputs to ReportEnablementDecider. Each property maps to one bit group of a

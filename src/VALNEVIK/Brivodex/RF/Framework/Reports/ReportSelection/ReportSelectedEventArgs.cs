@@ -1,8 +1,8 @@
 using System;
-using VALNEVIK.Brivodex.API.Entities;
-using VALNEVIK.Brivodex.API.Enums;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Enums;
 
-namespace VALNEVIK.Brivodex.RF.Framework.Reports.ReportSelection
+namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection
 {
 	/// <summary>
 	/// Used for ReportSelectedEventHandler.

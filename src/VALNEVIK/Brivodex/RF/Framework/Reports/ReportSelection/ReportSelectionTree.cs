@@ -1,13 +1,13 @@
 using System.Windows;
 using System.Windows.Controls;
-using VALNEVIK.Brivodex.API.Entities;
-using VALNEVIK.Brivodex.API.Enums;
-using VALNEVIK.Brivodex.RF.Core.Presentation.Services;
-using VALNEVIK.Brivodex.RF.Data.Models.DataModelsService;
-using VALNEVIK.Brivodex.UI.Utilities;
-using ProductCode = VALNEVIK.Brivodex.API.Configuration.ProductCode;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Enums;
+using VALNEVIK.Huxley.RF.Core.Presentation.Services;
+using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
+using VALNEVIK.Huxley.UI.Utilities;
+using ProductCode = VALNEVIK.Huxley.API.Configuration.ProductCode;
 
-namespace VALNEVIK.Brivodex.RF.Framework.Reports.ReportSelection
+namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection
 {
     /// <summary>
     /// Base control for a report-selection panel. Derived trees supply the items and use the

@@ -1,6 +1,6 @@
 using System;
 
-namespace VALNEVIK.Brivodex.RF.Framework.Reports.ReportSelection.TimeBillingGroup
+namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection.TimeBillingGroup
 {
     public partial class TimeBillingGroupSelectionTree
     {     
