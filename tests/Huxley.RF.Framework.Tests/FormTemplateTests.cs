@@ -3,6 +3,7 @@ using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.RF.Framework.Forms;
+using VALNEVIK.Huxley.UI.API.Base;
 using Xunit;
 
 namespace VALNEVIK.Huxley.RF.Framework.Tests
@@ -12,7 +13,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [Fact]
         public void ASubCategoryListsItsTemplatesThenTheCustomFormsSavedFromThem()
         {
-            var company = new CompanyData("Forms listing", new Profile(ProductCode.Premier, ComplianceRegion.AU));
+            var company = Host.Company(ProductCode.Premier, ComplianceRegion.AU);
             new FormDataModelRepository(company).SaveCustomForm(new CustomForm
             {
                 FormName = "My invoice",
@@ -31,7 +32,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [Fact]
         public void PairsCollectEachSubCategoryWithItsCustomForms()
         {
-            var company = new CompanyData("Forms pairs", new Profile(ProductCode.Premier, ComplianceRegion.AU));
+            var company = Host.Company(ProductCode.Premier, ComplianceRegion.AU);
             new FormDataModelRepository(company).SaveCustomForm(new CustomForm
             {
                 FormName = "Cheque A",
@@ -53,7 +54,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [Fact]
         public void TheOnlineEditionSeesNoPurchasesOrSystemForms()
         {
-            var visibility = new FormVisibility(new Profile(ProductCode.AccountOnline, ComplianceRegion.AU));
+            var visibility = new FormVisibility(new UIProductProfile(ProductCode.AccountOnline, ComplianceRegion.AU));
 
             Assert.False(visibility.IsVisible(FormCategories.PurchasesTransactionForms));
             Assert.False(visibility.IsVisible(FormSubCategories.Remittance));
@@ -64,18 +65,18 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [Fact]
         public void ExcludedCategoriesTakeTheirSubCategoriesAndFormsWithThem()
         {
-            var visibility = new FormVisibility(new Profile(ProductCode.Premier, ComplianceRegion.AU));
+            var visibility = new FormVisibility(new UIProductProfile(ProductCode.Premier, ComplianceRegion.AU));
 
             Assert.False(visibility.IsVisible(FormCategories.SystemFormats));
             Assert.False(visibility.IsVisible(FormSubCategories.Quotes));
             Assert.False(visibility.IsVisible(FormTemplateType.SalesQuote));
-            Assert.True(new FormVisibility(new Profile(ProductCode.VALNEVIKBusiness, ComplianceRegion.AU)).IsVisible(FormTemplateType.SalesQuote));
+            Assert.True(new FormVisibility(new UIProductProfile(ProductCode.VALNEVIKBusiness, ComplianceRegion.AU)).IsVisible(FormTemplateType.SalesQuote));
         }
 
         [Fact]
         public void AnExcludedSubCategoryListsNothing()
         {
-            var company = new CompanyData("Forms hidden", new Profile(ProductCode.AccountOnline, ComplianceRegion.AU));
+            var company = Host.Company(ProductCode.AccountOnline, ComplianceRegion.AU);
 
             Assert.Empty(new FormTemplateHelper(company).GetFormTemplateDefinitions(FormCategories.RemittanceAdvice, FormSubCategories.Remittance));
         }

@@ -1,4 +1,6 @@
-using VALNEVIK.Huxley.RF.Framework.Reports;
+using VALNEVIK.Huxley.API.Configuration;
+using VALNEVIK.Huxley.RF.Core.Presentation.Services;
+using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using Xunit;
 
 namespace VALNEVIK.Huxley.RF.Framework.Tests
@@ -6,13 +8,15 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
     public class InvoicePaymentRedirectorTests
     {
         [Fact]
-        public void TheBrowserOpensTheTransactionListOfTheCompanyFile()
+        public void TheOnlineReportOpensThePaymentsOfTheActiveCompanyFile()
         {
+            var presenter = Host.Presenter(ProductCode.Premier, ComplianceRegion.UK);
+            RFApplicationService.UIViewPresenter = presenter;
             var browser = new Browser();
 
-            new InvoicePaymentRedirector().Redirect(browser, "file-guid", "SN42", "reports", "AU");
+            Host.ReportsFactory(new RFCompanyDataContext(presenter)).RunOnlineReport(browser);
 
-            Assert.Equal("https://payments.test.invalid/redirect?target=transaction-list&cdf=file-guid&sn=SN42&source=ARL&medium=reports&region=AU", browser.LaunchedUrl);
+            Assert.Equal("https://payments.test.invalid/redirect?target=transaction-list&cdf=7c3f62a0-51b2-4d8e-9f1a-3b2c1d0e4f56&sn=612345678901&source=ARL&medium=reports&region=UK", browser.LaunchedUrl);
         }
     }
 }

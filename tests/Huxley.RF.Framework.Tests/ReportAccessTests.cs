@@ -1,6 +1,7 @@
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.RF.Framework.UAC;
+using VALNEVIK.Huxley.UI.API.Base;
 using Xunit;
 
 namespace VALNEVIK.Huxley.RF.Framework.Tests
@@ -10,7 +11,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [Fact]
         public void EmbeddedMappingsGrantAGroupToAnEntitledUser()
         {
-            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Sales, ComplianceRegion.Australia, ProductCode.Premier, new User(SystemEntitlementId.ARRDPS));
+            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Sales, ComplianceRegion.Australia, ProductCode.Premier, new UIUser("Clerk", SystemEntitlementId.ARRDPS));
 
             Assert.Equal(ReportAccessControlResult.Allow, result);
         }
@@ -21,7 +22,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [InlineData(ComplianceRegion.NZ, ProductCode.AccountRightBasics, ReportAccessControlResult.DenyForProduct)]
         public void TheFirstFailingConditionNamesTheRefusal(ComplianceRegion region, ProductCode product, ReportAccessControlResult expected)
         {
-            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Payroll, region, product, new User());
+            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Payroll, region, product, new UIUser("Clerk"));
 
             Assert.Equal(expected, result);
         }
@@ -29,7 +30,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [Fact]
         public void AUserWithoutAMappedEntitlementIsRefused()
         {
-            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Banking, ComplianceRegion.NewZealand, ProductCode.Enterprise, new User());
+            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Banking, ComplianceRegion.NewZealand, ProductCode.Enterprise, new UIUser("Clerk"));
 
             Assert.Equal(ReportAccessControlResult.DenyForUser, result);
         }

@@ -10,7 +10,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
     {
         private static bool IsEnabled(ReportTypes reportType, ProductCode product, ComplianceRegion region, bool taxablePayments = false, bool multicurrency = false)
         {
-            RFDataViewModelFactory.Initilaise(new CompanyData("Enablement", new Profile(product, region)));
+            RFDataViewModelFactory.Initilaise(Host.Company(product, region));
             RFDataViewModelFactory.TaxablePaymentsReporting = taxablePayments;
             RFDataViewModelFactory.UseMultiCurrency = multicurrency;
             return ReportEnablementDecider.IsReportEnabled(reportType);

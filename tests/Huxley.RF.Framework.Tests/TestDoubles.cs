@@ -1,8 +1,11 @@
-using System.Collections.Generic;
+using System;
+using System.IO;
+using System.Reflection;
 using Xunit;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.RF.API.Core.Models;
+using VALNEVIK.Huxley.RF.API.Reports;
+using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.UI.API.Base;
 using VALNEVIK.Huxley.Utilities;
 
@@ -11,31 +14,44 @@ using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.RF.Framework.Tests
 {
-    internal class Profile : IUIProductProfile
+    /// <summary>
+    /// What the host hands the framework: a presenter with one company file open, kept in a
+    /// folder of its own.
+    /// </summary>
+    internal static class Host
     {
-        public Profile(ProductCode productCode, ComplianceRegion complianceRegion)
+        public static UIViewPresenter Presenter(ProductCode product, ComplianceRegion region, params SystemEntitlementId[] entitlements)
         {
-            ProductCode = productCode;
-            ComplianceRegion = complianceRegion;
+            var folder = Path.Combine(Path.GetTempPath(), "rf-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return new UIViewPresenter
+            {
+                ActiveCompanyFile = new UICompanyFile
+                {
+                    CompanyName = "Clearwater Pty Ltd",
+                    FilePath = Path.Combine(folder, "Clearwater.xml"),
+                    ProductProfile = new UIProductProfile(product, region),
+                    CurrentUser = new UIUser("Administrator", entitlements),
+                    Licence = new UILicence { DataFileGuid = new Guid("7c3f62a0-51b2-4d8e-9f1a-3b2c1d0e4f56"), SerialNumber = "612345678901" },
+                    ApplicationDataPath = Path.Combine(folder, "AppData"),
+                    DocumentsPath = Path.Combine(folder, "Documents"),
+                    AllUsersDocumentsPath = Path.Combine(folder, "Public")
+                }
+            };
         }
 
-        public ProductCode ProductCode { get; }
-
-        public ComplianceRegion ComplianceRegion { get; }
-    }
-
-    internal class User : IUIUser
-    {
-        private readonly HashSet<SystemEntitlementId> _entitlements;
-
-        public User(params SystemEntitlementId[] entitlements)
+        /// <summary>
+        /// The reports factory the program builds for a company. The factory derives from a WPF
+        /// class that tests cannot name, so it is reached through its interface.
+        /// </summary>
+        public static IReportsFactory ReportsFactory(RFCompanyDataContext company)
         {
-            _entitlements = new HashSet<SystemEntitlementId>(entitlements);
+            return (IReportsFactory)Activator.CreateInstance(typeof(VALNEVIK.Huxley.RF.Framework.Reports.ReportsFactory), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { company }, null);
         }
 
-        public EntitlementCheckResult HasEntitlement(SystemEntitlementId entitlement)
+        public static RFCompanyDataContext Company(ProductCode product = ProductCode.Premier, ComplianceRegion region = ComplianceRegion.Australia)
         {
-            return _entitlements.Contains(entitlement) ? EntitlementCheckResult.Found : EntitlementCheckResult.NotFound;
+            return new RFCompanyDataContext(Presenter(product, region));
         }
     }
 
@@ -46,28 +62,6 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         public void LaunchWebBrowser(string url)
         {
             LaunchedUrl = url;
-        }
-    }
-
-    internal class CompanyData : IRFCompanyDataContext, IRFDataContext
-    {
-        public CompanyData(string companyFile, IProductProfile productProfile)
-        {
-            Connection = new RFConnection(companyFile);
-            ProductProfile = productProfile;
-        }
-
-        public IProductProfile ProductProfile { get; }
-
-        public IRFDataContext Context => this;
-
-        public RFConnection Connection { get; }
-
-        public bool HasDisposed { get; private set; }
-
-        public void Dispose()
-        {
-            HasDisposed = true;
         }
     }
 }

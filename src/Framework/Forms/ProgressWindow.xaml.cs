@@ -26,6 +26,13 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             }
         }
         /// <summary>
+        /// Closes the window once the work it shows progress for is done.
+        /// </summary>
+        public void CloseWindow()
+        {
+            Close();
+        }
+        /// <summary>
         /// Raised on the UI thread when the user clicks Cancel.
         /// </summary>
         public event EventHandler CanceledEvent;

@@ -177,16 +177,6 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                 return;
             }
 
-            // ShowDialog returns only when the window closes. Show returns at once.
-            if (showDialog)
-            {
-                ShowDialog();
-            }
-            else
-            {
-                Show();
-            }
-
             // FirstOrDefault on a dictionary gives a default pair with a null Key when nothing
             // matches. The null check covers that, as well as NoGroup, which is never recorded.
             var selectedReportGroupInfo =
@@ -195,14 +185,27 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                 selectedReportGroupInfo.Key.Visibility == Visibility.Visible)
             {
                 SelectionUserControl.ActivateReportGroupTab(selectedReportGroup);
-                return;
             }
-            // If the requested tab is disabled or hidden, fall back to the first enabled, visible
-            // tab. If there is none, NoGroup makes the form clear the tab selection.
-            var firstActiveItemInfo =
-                ReportGroupsDictionary.FirstOrDefault(
-                    d => d.Key.IsEnabled && d.Key.Visibility == Visibility.Visible);
-            SelectionUserControl.ActivateReportGroupTab(firstActiveItemInfo.Key != null ? firstActiveItemInfo.Value : ReportGroups.NoGroup);
+            else
+            {
+                // If the requested tab is disabled or hidden, fall back to the first enabled,
+                // visible tab. If there is none, NoGroup makes the form clear the tab selection.
+                var firstActiveItemInfo =
+                    ReportGroupsDictionary.FirstOrDefault(
+                        d => d.Key.IsEnabled && d.Key.Visibility == Visibility.Visible);
+                SelectionUserControl.ActivateReportGroupTab(firstActiveItemInfo.Key != null ? firstActiveItemInfo.Value : ReportGroups.NoGroup);
+            }
+
+            // The tab is chosen before the window shows, because ShowDialog returns only when the
+            // window closes. Show returns at once.
+            if (showDialog)
+            {
+                ShowDialog();
+            }
+            else
+            {
+                Show();
+            }
         }
 
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Globalization", "CA1303:DoNotPassLiteralsAsLocalizedParameters", MessageId = "VALNEVIK.Huxley.UI.Utilities.HelpUtility.LaunchHelp(System.String,System.Windows.Forms.Control)", Justification = "This is F1 help text - no need to localize.")]

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Windows.Threading;
 
 using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
+using VALNEVIK.Huxley.RF.Framework.Forms;
 
 namespace VALNEVIK.Huxley.RF.Framework.UI
 {

@@ -1,4 +1,5 @@
-// Stand-in for the host's general utilities that the framework calls.
+// Stand-in for the host's general utilities that the framework calls: the browser contract, the
+// client clock and collection and exception helpers.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +9,30 @@ namespace VALNEVIK.Huxley.Utilities
     public interface IBrowserUtility
     {
         void LaunchWebBrowser(string url);
+    }
+
+    public static class DateUtility
+    {
+        /// <summary>
+        /// The time on the client machine.
+        /// </summary>
+        public static DateTime NowForClient()
+        {
+            return DateTime.Now;
+        }
+    }
+
+    public static class ExceptionExtensions
+    {
+        public static Exception GetInnermostException(this Exception exception)
+        {
+            while (exception.InnerException != null)
+            {
+                exception = exception.InnerException;
+            }
+
+            return exception;
+        }
     }
 
     public static class EnumerableExtensions

@@ -1,10 +1,18 @@
-// Stand-in for the host's entity interfaces: report batches, custom reports and custom forms.
+// Stand-in for the host's entity interfaces: the company, report batches, custom reports and
+// custom forms.
 using System;
 using System.Collections.Generic;
 using VALNEVIK.Huxley.API.Enums;
 
 namespace VALNEVIK.Huxley.API.Entities
 {
+    public interface ICompany
+    {
+        string CompanyName { get; }
+
+        string PayeeNumber { get; }
+    }
+
     public interface IRptBatch
     {
         string Name { get; }

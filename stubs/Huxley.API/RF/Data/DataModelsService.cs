@@ -1,12 +1,15 @@
-// Stand-in for the host's data-model services: company settings for reports, and the custom forms
-// kept in each company file.
+// Stand-in for the host's data-model services: company settings for reports, custom reports, and
+// the custom forms kept in the company file.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
+using VALNEVIK.Huxley.RF.Core.Presentation.Services;
 
 namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
 {
@@ -41,6 +44,57 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
             CompanyDataContext = companyDataContext;
             ProductProfile = companyDataContext.ProductProfile;
         }
+
+        /// <summary>
+        /// Forgets the company data context.
+        /// </summary>
+        public static void Clean()
+        {
+            CompanyDataContext = null;
+        }
+
+        /// <summary>
+        /// The custom reports saved in the custom reports folder, in name order; files that are not
+        /// custom reports are passed over.
+        /// </summary>
+        public static IList<ICustomReport> GetCustomReportsDetails()
+        {
+            var folder = RFApplicationService.LocalMachineCustomReportsPath;
+            if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
+            {
+                return new List<ICustomReport>();
+            }
+
+            var reports = new List<ICustomReport>();
+            foreach (var file in Directory.GetFiles(folder, "*.xml"))
+            {
+                try
+                {
+                    reports.Add(CustomReport.Load(file));
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
+
+            return reports.OrderBy(r => r.ReportName, StringComparer.CurrentCultureIgnoreCase).ToList();
+        }
+
+        public static ICustomReport GetCustomReportByName(string reportName)
+        {
+            return GetCustomReportsDetails().FirstOrDefault(r => string.Equals(r.ReportName, reportName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// Deletes the file of every custom report of that name.
+        /// </summary>
+        public static void RemoveCustomReport(string reportName)
+        {
+            foreach (var report in GetCustomReportsDetails().OfType<CustomReport>().Where(r => string.Equals(r.ReportName, reportName, StringComparison.OrdinalIgnoreCase)))
+            {
+                File.Delete(report.FileName);
+            }
+        }
     }
 
     public static class FormDataModelFactory
@@ -67,30 +121,49 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
     }
 
     /// <summary>
-    /// The custom forms of each company file, by the file's name.
+    /// The custom forms kept in the company file.
     /// </summary>
     public class FormDataModelRepository
     {
-        private static readonly Dictionary<string, List<CustomForm>> CompanyForms = new Dictionary<string, List<CustomForm>>(StringComparer.OrdinalIgnoreCase);
-
-        private readonly List<CustomForm> _forms;
+        private readonly RFCompanyDataContext _context;
 
         public FormDataModelRepository(IRFCompanyDataContext context)
         {
-            var database = context.Context.Connection.Database;
-            lock (CompanyForms)
-            {
-                if (!CompanyForms.TryGetValue(database, out _forms))
-                {
-                    CompanyForms.Add(database, _forms = new List<CustomForm>());
-                }
-            }
+            _context = (RFCompanyDataContext)context;
         }
 
-        public void SaveCustomForm(CustomForm form)
+        public IEnumerable<ICustomForm> GetAllCustomFormDefinitions()
+        {
+            return _context.Execute(records => records.Root.Elements("customform").Select(ToCustomForm).ToList());
+        }
+
+        public ICustomForm GetCustomFormByNameAndType(string formName, int formType)
+        {
+            return GetAllCustomFormDefinitions().FirstOrDefault(f => string.Equals(f.FormName, formName, StringComparison.OrdinalIgnoreCase) && f.FormSubCategory == formType);
+        }
+
+        public IEnumerable<ICustomForm> GetCustomFormsByCategory(int? category)
+        {
+            return GetAllCustomFormDefinitions().Where(f => f.FormCategory == category).ToList();
+        }
+
+        public IEnumerable<ICustomForm> GetCustomFormsByCategory(IList<int?> categories)
+        {
+            return GetAllCustomFormDefinitions().Where(f => categories.Contains(f.FormCategory)).ToList();
+        }
+
+        /// <summary>
+        /// A form saved under the name and type of another replaces it.
+        /// </summary>
+        public void SaveCustomForm(ICustomForm form)
         {
             RemoveCustomForm(form.FormName, form.FormSubCategory);
-            _forms.Add(form);
+            _context.Update(records => records.Root.Add(new XElement("customform",
+                new XAttribute("name", form.FormName),
+                new XAttribute("description", form.Description ?? string.Empty),
+                new XAttribute("category", form.FormCategory ?? -1),
+                new XAttribute("type", form.FormSubCategory ?? -1),
+                Convert.ToBase64String((form.FormData ?? new byte[0]).ToArray()))));
         }
 
         /// <summary>
@@ -98,18 +171,24 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         /// </summary>
         public void RemoveCustomForm(string formName, int? formType)
         {
-            _forms.RemoveAll(f => string.Equals(f.FormName, formName, StringComparison.OrdinalIgnoreCase)
-                && (formType == null || f.FormSubCategory == formType));
+            _context.Update(records => records.Root.Elements("customform")
+                .Where(f => string.Equals((string)f.Attribute("name"), formName, StringComparison.OrdinalIgnoreCase)
+                    && (formType == null || (int)f.Attribute("type") == formType))
+                .Remove());
         }
 
-        public IEnumerable<ICustomForm> GetCustomFormsByCategory(int? category)
+        private static ICustomForm ToCustomForm(XElement element)
         {
-            return _forms.Where(f => f.FormCategory == category).ToList();
-        }
-
-        public IEnumerable<ICustomForm> GetCustomFormsByCategory(IList<int?> categories)
-        {
-            return _forms.Where(f => categories.Contains(f.FormCategory)).ToList();
+            var category = (int)element.Attribute("category");
+            var type = (int)element.Attribute("type");
+            return new CustomForm
+            {
+                FormName = (string)element.Attribute("name"),
+                Description = (string)element.Attribute("description"),
+                FormCategory = category < 0 ? (int?)null : category,
+                FormSubCategory = type < 0 ? (int?)null : type,
+                FormData = Convert.FromBase64String(element.Value)
+            };
         }
     }
 }

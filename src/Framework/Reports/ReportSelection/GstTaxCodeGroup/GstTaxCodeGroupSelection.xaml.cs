@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.API.Configuration;
-using VALNEVIK.Huxley.RF.Framework.Properties;
 using VALNEVIK.Huxley.RF.Resources.Utilities;
 
 namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection.GstTaxCodeGroup

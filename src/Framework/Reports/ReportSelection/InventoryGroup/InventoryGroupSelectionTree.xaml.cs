@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.API.Configuration;
-using VALNEVIK.Huxley.RF.Framework.Properties;
 using VALNEVIK.Huxley.RF.Resources.Utilities;
 
 namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection.InventoryGroup

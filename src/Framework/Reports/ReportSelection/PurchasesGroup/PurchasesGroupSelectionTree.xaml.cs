@@ -6,7 +6,6 @@ using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.RF.Resources.Utilities;
-using VALNEVIK.Huxley.RF.Framework.Properties;
 
 namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection.PurchasesGroup
 {

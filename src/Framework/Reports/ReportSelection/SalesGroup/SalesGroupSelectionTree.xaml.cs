@@ -2,7 +2,6 @@ using System.Windows;
 
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
-using VALNEVIK.Huxley.RF.Framework.Properties;
 
 namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection.SalesGroup
 {

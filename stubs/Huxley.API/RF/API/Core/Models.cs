@@ -2,6 +2,8 @@
 // built on.
 using System;
 using VALNEVIK.Huxley.API.Configuration;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.UI.API.Base;
 
 namespace VALNEVIK.Huxley.RF.API.Core.Models
 {
@@ -15,7 +17,14 @@ namespace VALNEVIK.Huxley.RF.API.Core.Models
 
         IRFDataContext Context { get; }
 
+        ICompany CompanyInfo { get; }
+
         bool HasDisposed { get; }
+
+        /// <summary>
+        /// A data service working on the company file.
+        /// </summary>
+        T CreateService<T>() where T : class;
     }
 
     /// <summary>
@@ -24,6 +33,28 @@ namespace VALNEVIK.Huxley.RF.API.Core.Models
     public interface IRFDataContext
     {
         RFConnection Connection { get; }
+
+        ICompany Company { get; }
+
+        IUIUser CurrentUser { get; }
+
+        ComplianceRegion ComplianceRegion { get; }
+
+        bool IsReadOnly { get; }
+
+        /// <summary>
+        /// The user's application data folder for the program, created first when asked.
+        /// </summary>
+        string GetCurrentUserApplicationDataPath(bool create);
+
+        string GetVersionedCurrentUserDocumentsPath(bool create);
+
+        string GetVersionedAllUsersDocumentsPath(bool create);
+
+        /// <summary>
+        /// Drops what was read from the company file, so the next read sees changes made since.
+        /// </summary>
+        void ResetCachedObjects();
     }
 
     public class RFConnection

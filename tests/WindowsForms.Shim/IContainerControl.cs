@@ -1,0 +1,6 @@
+namespace System.Windows.Forms
+{
+    public interface IContainerControl
+    {
+    }
+}
