@@ -362,9 +362,9 @@ namespace VALNEVIK.Huxley.RF.Framework
                 messageText = "An application operation has timed out. \n\nWould you like to retry the operation?";
             }
 
-            // The buttons are YesNo but only a Retry result continues; any other answer aborts.
+            // Only a Retry answer continues; Cancel aborts.
             if (messageText != null && MessageBoxAlert.Show(MessageBoxAlertType.Warning, messageText, messageTitle,
-                MessageBoxAlertButtons.YesNo, null) == DialogResult.Retry)
+                MessageBoxAlertButtons.RetryCancel, null) == DialogResult.Retry)
             {
                 e.ContinuationAction = DecoratorFaultContinuationAction.Retry;
                 return;

@@ -27,7 +27,7 @@ namespace VALNEVIK.Huxley.RF.Framework
             RFFactory.HideWindows();
         }
 
-        public void Initalise(UI.API.Base.IUIViewPresenter uIViewPresenter)
+        public void Initalise(VALNEVIK.Huxley.UI.API.Base.IUIViewPresenter uIViewPresenter)
         {
             RFFactory.Initialise(uIViewPresenter);
         }
@@ -44,8 +44,7 @@ namespace VALNEVIK.Huxley.RF.Framework
 
         public void RunReport(ReportTypes reportType, RFDataParameterCollection dataParams)
         {
-            // Runs the report without table or chart views.
-            GetReportsFactory().RunReport(reportType, dataParams, showTable: false, showChart: false);
+            GetReportsFactory().RunReport(reportType, dataParams);
         }
     }
 }

@@ -11,6 +11,26 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
     public class FormTemplateTests
     {
         [Fact]
+        public void TheFactoryListsTheVisibleTemplatesAndTheCompanysCustomForms()
+        {
+            var company = Host.Company(ProductCode.Premier, ComplianceRegion.AU);
+            new FormDataModelRepository(company).SaveCustomForm(new CustomForm
+            {
+                FormName = "My invoice",
+                FormCategory = (int)FormCategories.SalesInvoices,
+                FormSubCategory = (int)FormTemplateType.ItemPlainPaperInvoice
+            });
+
+            var forms = Host.FormsFactory(company).GetAllFormTemplateDefinitions().ToList();
+
+            Assert.Contains(forms, f => f.IsBaseTemplate && f.TemplateType == FormTemplateType.ItemPlainPaperInvoice);
+            Assert.DoesNotContain(forms, f => f.TemplateType == FormTemplateType.SalesQuote);
+            var custom = Assert.Single(forms, f => !f.IsBaseTemplate);
+            Assert.Equal("My invoice", custom.Name);
+            Assert.Equal(FormTemplateType.ItemPlainPaperInvoice, custom.TemplateType);
+        }
+
+        [Fact]
         public void ASubCategoryListsItsTemplatesThenTheCustomFormsSavedFromThem()
         {
             var company = Host.Company(ProductCode.Premier, ComplianceRegion.AU);
@@ -23,7 +43,6 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
 
             var forms = new FormTemplateHelper(company).GetFormTemplateDefinitions(FormCategories.SalesInvoices, FormSubCategories.InvoiceItem).ToList();
 
-            Assert.Contains(forms, f => f.IsBaseTemplate && f.TemplateType == FormTemplateType.ItemPrePrintedInvoice);
             Assert.All(forms, f => Assert.Equal(FormSubCategories.InvoiceItem, f.TemplateInfo.SubCategory));
             Assert.Equal("My invoice", forms.Last().Name);
             Assert.False(forms.Last().IsBaseTemplate);

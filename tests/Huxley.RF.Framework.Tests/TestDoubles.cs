@@ -4,6 +4,7 @@ using System.Reflection;
 using Xunit;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Enums;
+using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.RF.API.Reports;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.UI.API.Base;
@@ -47,6 +48,14 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         public static IReportsFactory ReportsFactory(RFCompanyDataContext company)
         {
             return (IReportsFactory)Activator.CreateInstance(typeof(VALNEVIK.Huxley.RF.Framework.Reports.ReportsFactory), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { company }, null);
+        }
+
+        /// <summary>
+        /// The forms factory the program builds for a company, reached through its interface.
+        /// </summary>
+        public static IFormsFactory FormsFactory(RFCompanyDataContext company)
+        {
+            return (IFormsFactory)Activator.CreateInstance(typeof(VALNEVIK.Huxley.RF.Framework.Forms.FormsFactory), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { company }, null);
         }
 
         public static RFCompanyDataContext Company(ProductCode product = ProductCode.Premier, ComplianceRegion region = ComplianceRegion.Australia)

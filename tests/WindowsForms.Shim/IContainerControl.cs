@@ -3,4 +3,8 @@ namespace System.Windows.Forms
     public interface IContainerControl
     {
     }
+
+    public enum DialogResult
+    {
+    }
 }

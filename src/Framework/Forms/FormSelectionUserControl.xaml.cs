@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.RF.Forms;
-using VALNEVIK.Huxley.RF.Forms.Forms;
 using VALNEVIK.Huxley.RF.Framework.Forms.FormSelection;
 using VALNEVIK.Huxley.RF.Framework.Reports;
 using RadioButton = System.Windows.Controls.RadioButton;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.RF.API.FormTemplates.DataViewModels;
@@ -10,7 +11,6 @@ using VALNEVIK.Huxley.RF.API.FormTemplates.Parameters.Cheques;
 using VALNEVIK.Huxley.RF.API.FormTemplates.WorkspaceViewModel;
 using VALNEVIK.Huxley.RF.Core.Presentation.Serialization;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
-using VALNEVIK.Huxley.RF.Data.Models.DataModels.Base;
 using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Base;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Cheque.ContinuousFeedCheque;
 using VALNEVIK.Huxley.RF.Forms.ViewModels.Cheque.LaserCheque;
@@ -44,7 +44,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// <param name="formDefinition">Used to pick Form Models</param>
         /// <param name="formsParams">Forms Data parameters list</param>
         /// <returns>Returns the dictionary of the form data params and the model requested</returns>
-        public static IDictionary<FormDataParams, object> GetFormData(FormTemplateDefinition formDefinition, IEnumerable<FormDataParams> formsParams)
+        public static IDictionary<FormDataParams, object> GetFormData(IRFCompanyDataContext context, FormTemplateDefinition formDefinition, IEnumerable<FormDataParams> formsParams)
         {
             Dictionary<FormDataParams, object> models = new Dictionary<FormDataParams, object>();
             // Reuses the caller's list when it already is one, to avoid a copy. The caller's list
@@ -71,6 +71,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                         // IFormDataProvider, no data is fetched and the result is empty.
                         if (Activator.CreateInstance(providerType, null) is IFormDataProvider provider)
                         {
+                            provider.Context = context;
                             GetDataModelByBatches(models, enumerable, provider, numOfFormsPerBatch);
                         }
                     }
@@ -370,7 +371,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         public static IFormWorkspaceViewModel GetFormWorkspaceViewModel(FormTemplateDefinition formDefinition,
                                                                         RFDataParameterCollection dataParams,
                                                                         object model,
-                                                                        ICustomForm customForm)
+                                                                        ICustomForm customForm,
+                                                                        IRFCompanyDataContext context)
         {
             IFormWorkspaceViewModel formWorkspaceViewModel = null;
             if (formDefinition.IsBaseTemplate)
@@ -408,6 +410,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                     }
                 }
             }
+            if (formWorkspaceViewModel != null)
+                formWorkspaceViewModel.Context = context;
             return formWorkspaceViewModel;
         }
         
@@ -415,11 +419,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// Only non-base templates have a stored custom form. It is looked up by template name
         /// together with the template type as an int, and base templates get null.
         /// </summary>
-        public static ICustomForm GetCustomForm(FormTemplateDefinition formDefinition)
+        public static ICustomForm GetCustomForm(IRFCompanyDataContext context, FormTemplateDefinition formDefinition)
         {
             if (!formDefinition.IsBaseTemplate)
             {
-              return FormDataModelFactory.GetCustomFormByNameAndType(formDefinition.FormTemplateName, (int) formDefinition.TemplateType);                
+              return new FormDataModelRepository(context).GetCustomFormByNameAndType(formDefinition.FormTemplateName, (int) formDefinition.TemplateType);                
             }
             return null;
         }

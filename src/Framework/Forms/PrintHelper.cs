@@ -40,11 +40,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                     {
                         // The factory is initialised with this company context before the Company
                         // Info dialog is shown.
-                        DataModelsService.RFDataViewModelFactory.Initilaise(CompanyDataContext);
+                        RFDataViewModelFactory.Initilaise(CompanyDataContext);
                         EntityInfo entityInfo =
                             new EntityInfo(typeof(ICompany), 1, EditMode.ForUpdate,
                                 new object[] { null, true });
-                        var result = DataModelsService.RFDataViewModelFactory.ShowUIViewDialog(UIViewType.CompanyInfo,
+                        var result = RFDataViewModelFactory.ShowUIViewDialog(UIViewType.CompanyInfo,
                             entityInfo);
                         // Set as soon as the dialog is opened, whatever it returns, so the caller
                         // can tell that settings were shown.

@@ -18,6 +18,13 @@ namespace VALNEVIK.Huxley.API
 namespace VALNEVIK.Huxley.API
 {
     /// <summary>
+    /// A check before printing or saving failed; the user has been told why.
+    /// </summary>
+    public class HuxleyValidationException : Exception
+    {
+    }
+
+    /// <summary>
     /// The company file is held by another application.
     /// </summary>
     public class FileLockedException : Exception

@@ -35,6 +35,17 @@ namespace VALNEVIK.Huxley.Utilities
         }
     }
 
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// Null, empty or only white space.
+        /// </summary>
+        public static bool IsBlank(this string value)
+        {
+            return string.IsNullOrWhiteSpace(value);
+        }
+    }
+
     public static class EnumerableExtensions
     {
         /// <summary>

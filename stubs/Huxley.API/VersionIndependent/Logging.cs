@@ -6,6 +6,8 @@ namespace VALNEVIK.Huxley.VersionIndependent.Utilities.Logging
     public interface ILogger
     {
         void Information(string message);
+
+        void ErrorException(string message, System.Exception exception);
     }
 
     public static class LogManager
@@ -30,6 +32,11 @@ namespace VALNEVIK.Huxley.VersionIndependent.Utilities.Logging
             public void Information(string message)
             {
                 Trace.TraceInformation("{0}: {1}", _name, message);
+            }
+
+            public void ErrorException(string message, System.Exception exception)
+            {
+                Trace.TraceError("{0}: {1} {2}", _name, message, exception);
             }
         }
     }

@@ -98,3 +98,10 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
         }
     }
 }
+
+namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
+{
+    public class RFRibbonMenuButton : Microsoft.Windows.Controls.Ribbon.RibbonMenuButton
+    {
+    }
+}

@@ -81,7 +81,7 @@ namespace VALNEVIK.Huxley.RF.API.Reports.ViewModels
 
         string Description { get; }
 
-        string CustomName { get; set; }
+        string CustomDescription { get; set; }
 
         RFDataParameterCollection DataParameters { get; }
 

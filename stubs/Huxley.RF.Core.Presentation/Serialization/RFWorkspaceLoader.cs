@@ -1,7 +1,9 @@
 // Stand-in for the host's workspace loader: builds the workspace view model that a custom report
 // file was saved from, with the parameters it was saved with.
 using System;
+using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.RF.API.Core.Models;
@@ -18,6 +20,8 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Serialization
         void LoadReport(ICustomReport customReport, bool forDisplay);
 
         void LoadReportDefinitionOnly(ICustomReport customReport);
+
+        void LoadFormDefinitionOnly(ICustomForm customForm);
     }
 
     public class RFWorkspaceLoader : IRFWorkspaceLoader
@@ -73,6 +77,16 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Serialization
             report.CustomName = saved.ReportName;
             report.CustomDescription = saved.Description;
             WorkspaceViewModel = report;
+        }
+
+        /// <summary>
+        /// A custom form's design names the form workspace it was saved from.
+        /// </summary>
+        public void LoadFormDefinitionOnly(ICustomForm customForm)
+        {
+            var design = XElement.Load(new MemoryStream(customForm.FormData.ToArray()));
+            var type = Type.GetType((string)design.Attribute("workspace"));
+            WorkspaceViewModel = type == null ? null : (IRFWorkspaceViewModel)Activator.CreateInstance(type, (RFDataParameterCollection)null);
         }
     }
 }

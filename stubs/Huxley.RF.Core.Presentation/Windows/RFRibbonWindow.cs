@@ -70,10 +70,13 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Windows
         /// </summary>
         public virtual void CloseWindow(bool forceClose)
         {
-            ForceClose = forceClose;
+            CloseWithoutPrompt = forceClose;
             Close();
         }
 
-        protected bool ForceClose { get; private set; }
+        /// <summary>
+        /// The window closes without asking to save its work.
+        /// </summary>
+        protected bool CloseWithoutPrompt { get; private set; }
     }
 }

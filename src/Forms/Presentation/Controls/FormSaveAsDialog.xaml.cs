@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using VALNEVIK.Huxley.RF.Core.Presentation.Commands;
 using VALNEVIK.Huxley.RF.Data;
 using VALNEVIK.Huxley.RF.API.FormTemplates.WorkspaceViewModel;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Base;

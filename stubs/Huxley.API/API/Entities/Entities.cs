@@ -6,6 +6,34 @@ using VALNEVIK.Huxley.API.Enums;
 
 namespace VALNEVIK.Huxley.API.Entities
 {
+    public enum EditMode
+    {
+        ForView,
+        ForUpdate
+    }
+
+    /// <summary>
+    /// Which record of which entity a host view opens, and how.
+    /// </summary>
+    public class EntityInfo
+    {
+        public EntityInfo(Type entityType, int id, EditMode editMode, object[] arguments)
+        {
+            EntityType = entityType;
+            Id = id;
+            EditMode = editMode;
+            Arguments = arguments;
+        }
+
+        public Type EntityType { get; }
+
+        public int Id { get; }
+
+        public EditMode EditMode { get; }
+
+        public object[] Arguments { get; }
+    }
+
     public interface ICompany
     {
         string CompanyName { get; }

@@ -7,9 +7,12 @@ using System.Linq;
 using System.Xml.Linq;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.RF.Core.Presentation.Services;
+using VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Base;
+using VALNEVIK.Huxley.UI.API.Base;
 
 namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
 {
@@ -37,6 +40,31 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         public static int GetFiscalYear()
         {
             return FiscalYear ?? CurrentFinancialYear;
+        }
+
+        /// <summary>
+        /// Opens one of the host's views on a record, and gives back how it was closed. The
+        /// company information view edits the payee number in the company file.
+        /// </summary>
+        public static object ShowUIViewDialog(UIViewType viewType, EntityInfo entityInfo)
+        {
+            var company = (RFCompanyDataContext)CompanyDataContext;
+            using (var form = new System.Windows.Forms.Form { Text = "Company Information", Width = 360, Height = 150 })
+            {
+                var payeeNumber = new System.Windows.Forms.TextBox { Text = company.PayeeNumber, Left = 120, Top = 15, Width = 200 };
+                var ok = new System.Windows.Forms.Button { Text = "OK", DialogResult = System.Windows.Forms.DialogResult.OK, Left = 160, Top = 60 };
+                var cancel = new System.Windows.Forms.Button { Text = "Cancel", DialogResult = System.Windows.Forms.DialogResult.Cancel, Left = 245, Top = 60 };
+                form.Controls.AddRange(new System.Windows.Forms.Control[] { new System.Windows.Forms.Label { Text = "Payee number", Left = 15, Top = 18 }, payeeNumber, ok, cancel });
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
+                var result = form.ShowDialog();
+                if (result == System.Windows.Forms.DialogResult.OK && entityInfo.EditMode == EditMode.ForUpdate)
+                {
+                    company.Update(records => records.Root.SetElementValue("payeenumber", payeeNumber.Text));
+                }
+
+                return result;
+            }
         }
 
         public static void Initilaise(IRFCompanyDataContext companyDataContext)
@@ -175,6 +203,54 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
                 .Where(f => string.Equals((string)f.Attribute("name"), formName, StringComparison.OrdinalIgnoreCase)
                     && (formType == null || (int)f.Attribute("type") == formType))
                 .Remove());
+        }
+
+        /// <summary>
+        /// The records of the company file with those ids.
+        /// </summary>
+        public IList<FormBaseModel> GetRecords(IEnumerable<int> ids)
+        {
+            var wanted = new HashSet<int>(ids);
+            return _context.Execute(records => records.Root.Elements("record")
+                .Where(r => wanted.Contains((int)r.Attribute("id")))
+                .Select(r => new FormBaseModel { Id = (int)r.Attribute("id"), Uid = (Guid?)r.Attribute("uid"), Text = r.Value })
+                .ToList());
+        }
+
+        /// <summary>
+        /// Points the company's default form of that type back at the standard layout when it is
+        /// the form being deleted.
+        /// </summary>
+        public void CheckAndResetCompanyDefaultForms(CompanyDefaultFormType formType, string formName, string defaultFormName)
+        {
+            _context.Update(records => records.Root.Elements("defaultform")
+                .Where(d => (string)d.Attribute("type") == formType.ToString() && string.Equals((string)d.Attribute("name"), formName, StringComparison.OrdinalIgnoreCase))
+                .ToList().ForEach(d => d.SetAttributeValue("name", defaultFormName)));
+        }
+
+        /// <summary>
+        /// Forgets the form as any user's default for the sub-category.
+        /// </summary>
+        public void CheckAndDeleteUserPropertyDefaultForms(string subCategory, string formName)
+        {
+            _context.Update(records => records.Root.Elements("userdefaultform")
+                .Where(d => (string)d.Attribute("subcategory") == subCategory && string.Equals((string)d.Attribute("name"), formName, StringComparison.OrdinalIgnoreCase))
+                .Remove());
+        }
+
+        /// <summary>
+        /// Forgets the form as the one last printed for a customer's invoices or statements.
+        /// </summary>
+        public void CheckAndResetCustomerSellingDetailsPrintedForms(string formName)
+        {
+            _context.Update(records =>
+            {
+                foreach (var attribute in records.Root.Elements("customer").Attributes()
+                    .Where(a => (a.Name == "lastinvoiceform" || a.Name == "laststatementform") && string.Equals(a.Value, formName, StringComparison.OrdinalIgnoreCase)).ToList())
+                {
+                    attribute.Remove();
+                }
+            });
         }
 
         private static ICustomForm ToCustomForm(XElement element)

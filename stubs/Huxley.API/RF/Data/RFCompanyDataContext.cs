@@ -3,18 +3,23 @@
 // as XML; every call on it goes through the decorator, which hands a fault to the DecoratorFault
 // handlers to retry or abort.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using VALNEVIK.Huxley.API;
+using VALNEVIK.Huxley.API.ApplicationServices.FormAppendix;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Services.Forms;
 using VALNEVIK.Huxley.RF.API.Core.Models;
+using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.UI.API.Base;
 using VALNEVIK.Huxley.UI.Decorators.Exceptions;
 
 namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
 {
-    public class RFCompanyDataContext : IRFCompanyDataContext, IRFDataContext, ICompany
+    public class RFCompanyDataContext : IRFCompanyDataContext, IRFDataContext, ICompany, IFormAppendixDataService, IFormService
     {
         private readonly IUICompanyFile _companyFile;
         private XDocument _records;
@@ -70,9 +75,25 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
             _records = null;
         }
 
+        /// <summary>
+        /// The company file's form and payment appendix services.
+        /// </summary>
         public T CreateService<T>() where T : class
         {
             return this as T;
+        }
+
+        public IList<FormPaymentDetail> GetPaymentDetails(Guid invoiceUid)
+        {
+            return Execute(records => records.Root.Elements("payment")
+                .Where(p => (Guid)p.Attribute("invoice") == invoiceUid)
+                .Select(p => new FormPaymentDetail { Date = (DateTime)p.Attribute("date"), PaymentMethod = (string)p.Attribute("method"), Amount = (decimal)p.Attribute("amount") })
+                .ToList());
+        }
+
+        public string GetFormDisplayName(FormTemplateType formType)
+        {
+            return FormTypesUtil.GetFormTemplateInfo(formType)?.FormTemplateDisplayName;
         }
 
         /// <summary>

@@ -37,6 +37,11 @@ namespace VALNEVIK.Huxley.UI.Utilities
             return System.Windows.Forms.MessageBox.Show(owner, message, title ?? alertType.ToString(), (MessageBoxButtons)Enum.Parse(typeof(MessageBoxButtons), buttons.ToString()), icon);
         }
 
+        public static DialogResult Show(MessageBoxAlertType alertType, string message, MessageBoxAlertButtons buttons)
+        {
+            return Show(alertType, message, null, buttons);
+        }
+
         /// <summary>
         /// Shows the innermost error's message, with the whole exception when details are asked for.
         /// </summary>

@@ -75,6 +75,8 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
 
         public string CustomDescription { get; set; }
 
+        public string CompanyFileDisplayName { get; set; }
+
         public ViewMode ViewMode { get; private set; }
 
         public bool IsBound { get; private set; }

@@ -6,6 +6,13 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
 {
     public interface IRFWorkspaceViewModel
     {
+        /// <summary>
+        /// The name a workspace was saved under as a custom report or form; its own name otherwise.
+        /// </summary>
+        string CustomName { get; set; }
+
+        string CompanyFileDisplayName { get; set; }
+
         IRFView View { get; }
 
         IRFView PrintView { get; }
@@ -35,7 +42,9 @@ namespace VALNEVIK.Huxley.RF.API.Core.Views
     {
         Standard,
         PrintView,
-        PreviewShaded
+        PreviewShaded,
+        Print,
+        Alignment
     }
 }
 

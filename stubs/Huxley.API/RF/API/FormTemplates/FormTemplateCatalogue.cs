@@ -192,6 +192,13 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates
 
         public string FormTemplateDisplayName { get; }
 
+        /// <summary>
+        /// The folders custom forms of the template are kept in.
+        /// </summary>
+        public string FormCategoryDirectoryName => Category.ToString();
+
+        public string FormSubCategoryDirectoryName => SubCategory == FormSubCategories.None ? null : SubCategory.ToString();
+
         public bool IsMPSForm => FormType.ToString().Contains("MPowered");
     }
 

@@ -33,6 +33,22 @@ namespace VALNEVIK.Huxley.RF.API.FormTemplates
         public string Description { get; }
 
         public bool IsBaseTemplate { get; }
+
+        /// <summary>
+        /// A definition of a template that the catalogue holds.
+        /// </summary>
+        public bool IsValid => TemplateInfo != null;
+
+        public bool IsValidCustomForm => !IsBaseTemplate && IsValid && !string.IsNullOrEmpty(Name);
+
+        /// <summary>
+        /// The same template, and for a custom form the same name.
+        /// </summary>
+        public bool DefinitionEquals(FormTemplateDefinition other)
+        {
+            return other != null && other.TemplateType == TemplateType && other.IsBaseTemplate == IsBaseTemplate
+                && string.Equals(other.Name, Name, System.StringComparison.OrdinalIgnoreCase);
+        }
     }
 
     public class FormTemplatePair

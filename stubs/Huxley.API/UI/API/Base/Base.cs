@@ -6,6 +6,11 @@ using VALNEVIK.Huxley.API.Enums;
 
 namespace VALNEVIK.Huxley.UI.API.Base
 {
+    public enum UIViewType
+    {
+        CompanyInfo
+    }
+
     public interface IUIViewPresenter
     {
         IUIProductProfile ProductProfile { get; }

@@ -1,0 +1,6 @@
+namespace System.Windows.Documents
+{
+    public class FixedDocument
+    {
+    }
+}
