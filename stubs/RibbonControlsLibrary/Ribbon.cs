@@ -10,6 +10,13 @@ using System.Windows.Markup;
 
 namespace Microsoft.Windows.Controls.Ribbon
 {
+    /// <summary>
+    /// A control that can be placed in a ribbon group.
+    /// </summary>
+    public interface IRibbonControl
+    {
+    }
+
     public class Ribbon : TabControl
     {
         public static readonly DependencyProperty QuickAccessToolBarProperty =

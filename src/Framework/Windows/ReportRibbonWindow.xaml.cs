@@ -23,6 +23,7 @@ using VALNEVIK.Huxley.RF.Core.Presentation.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Windows;
 using VALNEVIK.Huxley.RF.Core.Presentation.ViewModels;
 using VALNEVIK.Huxley.RF.Reports;
+using VALNEVIK.Huxley.RF.Reports.Presentation.Controls;
 using VALNEVIK.Huxley.RF.Reports.Views.Base;
 
 namespace VALNEVIK.Huxley.RF.Framework.Windows
@@ -47,11 +48,24 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
 
             Loaded += ReportRibbonWindow_Loaded;
             reportRibbon.SelectionChanged += OnReportRibbonSelectionChanged;
+            btnbsSaveAs.Click += OnSaveAsClicked;
 
             // Take the top and height from the primary screen's working area so the window fills
             // it vertically, whatever the XAML sizes say.
             Top = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Top;
             Height = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+        }
+
+        /// <summary>
+        /// Saves the report shown, with its current parameters, as a custom report.
+        /// </summary>
+        private void OnSaveAsClicked(object sender, RoutedEventArgs e)
+        {
+            var reportWorkspace = WorkspaceViewModel as IReportWorkspaceViewModel;
+            if (reportWorkspace != null)
+            {
+                new ReportSaveAsCustomDialog(reportWorkspace) { Owner = this }.ShowDialog();
+            }
         }
 
         protected override void OnActivated(EventArgs e)

@@ -17,11 +17,10 @@ using VALNEVIK.Huxley.RF.API.Reports.ViewModels;
 using VALNEVIK.Huxley.RF.API.Reports.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Controls;
-using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.EventArgs;
-using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Interfaces;
 using VALNEVIK.Huxley.RF.Core.Presentation.Design;
 using VALNEVIK.Huxley.RF.Core.Presentation.ViewModels;
 using VALNEVIK.Huxley.RF.Core.Presentation.Views;
+using VALNEVIK.Huxley.RF.Reports.Presentation.Controls;
 using VALNEVIK.Huxley.RF.Reports.Views.Base;
 using IRibbonControl = Microsoft.Windows.Controls.Ribbon.IRibbonControl;
 
@@ -50,6 +49,22 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation
             reportRibbon.PreviewMouseWheel += OnReportRibbon_PreviewMouseWheel;
             reportRibbon.MouseWheel += OnReportRibbon_MouseWheel;
             DataContextChanged += OnReportsRibbonWindowDataContextChanged;
+            btnShowHideColumns.Click += OnShowHideColumnsClicked;
+            btnOrderColumns.Click += OnOrderColumnsClicked;
+        }
+
+        private void OnShowHideColumnsClicked(object sender, RoutedEventArgs e)
+        {
+            var dialog = new ReportColumnsSelectionDialog { Owner = this };
+            dialog.SetReportView(WorkspaceViewModel?.View as IReportView);
+            dialog.ShowDialog();
+        }
+
+        private void OnOrderColumnsClicked(object sender, RoutedEventArgs e)
+        {
+            var dialog = new ReportColumnsReorderDialog { Owner = this };
+            dialog.SetReportView(WorkspaceViewModel?.View as IReportView);
+            dialog.ShowDialog();
         }
 
         private void OnReportsRibbonWindowDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)

@@ -8,6 +8,37 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls
     public class RFDocumentViewer : DocumentViewer
     {
     }
+
+    public class RFDatePicker : DatePicker
+    {
+    }
+
+    public class RFRibbonComboBox : ComboBox, Microsoft.Windows.Controls.Ribbon.IRibbonControl
+    {
+    }
+
+    /// <summary>
+    /// An error message that shows in red until it is hidden.
+    /// </summary>
+    public class RFBlinkyMessage : ContentControl
+    {
+        public RFBlinkyMessage()
+        {
+            Foreground = System.Windows.Media.Brushes.Red;
+            Visibility = System.Windows.Visibility.Collapsed;
+        }
+
+        public void ShowError(string message)
+        {
+            Content = message;
+            Visibility = System.Windows.Visibility.Visible;
+        }
+
+        public void Hide()
+        {
+            Visibility = System.Windows.Visibility.Collapsed;
+        }
+    }
 }
 
 namespace VALNEVIK.Huxley.RF.Core.Presentation.Design.Commands

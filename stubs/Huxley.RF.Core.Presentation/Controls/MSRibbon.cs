@@ -78,7 +78,17 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
             set { SetValue(ValueProperty, value); }
         }
     }
+}
 
+namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
+{
+    public class RFRibbonMenuButton : Microsoft.Windows.Controls.Ribbon.RibbonMenuButton
+    {
+    }
+}
+
+namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents
+{
     public static class PageSizeExtensions
     {
         /// <summary>
@@ -96,12 +106,5 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
         {
             return Math.Round((pixels ?? 0) / 96 * 2.54, 1);
         }
-    }
-}
-
-namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
-{
-    public class RFRibbonMenuButton : Microsoft.Windows.Controls.Ribbon.RibbonMenuButton
-    {
     }
 }

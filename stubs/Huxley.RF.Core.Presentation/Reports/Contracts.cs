@@ -5,6 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Documents;
+using Microsoft.Windows.Controls.Ribbon;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.RF.API.Core.Models;
@@ -110,6 +111,11 @@ namespace VALNEVIK.Huxley.RF.API.Reports.ViewModels
         FixedDocument GetPrintViewDocumentForExcel();
 
         void SaveAsXLS();
+
+        /// <summary>
+        /// Saves the report under its custom name as a custom report file.
+        /// </summary>
+        void Save(string fileName);
 
         IRFView PrepareNonTableBasedReportViewForPrinting();
 

@@ -16,6 +16,7 @@ using System.Xml.Linq;
 using PdfSharp.Drawing;
 using PdfSharp.Fonts;
 using PdfSharp.Pdf;
+using Microsoft.Windows.Controls.Ribbon;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;

@@ -13,7 +13,6 @@ using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Base;
 using VALNEVIK.Huxley.RF.Core.Presentation.Extensions;
 using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
 using VALNEVIK.Huxley.RF.Core.Presentation.Views;
-using VALNEVIK.Huxley.RF.Core.Services;
 using VALNEVIK.Huxley.RF.Data.DataModels;
 using System.Reflection;
 using System.Windows.Controls.Primitives;

@@ -107,7 +107,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
                     ReportWorkspaceViewModel.CustomDescription = SaveAsInfo.ReportDescription;
 
                     ReportWorkspaceViewModel.Save(fileName);
-                    Close();
+                    DialogResult = true;
                 }
                 return;
 

@@ -15,6 +15,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
         /// </summary>
         public RibbonEntitySelectionListControl()
         {
+            InitializeComponent();
         }
     }
 }

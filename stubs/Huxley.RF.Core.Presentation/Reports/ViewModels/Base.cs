@@ -14,11 +14,13 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Media;
 using System.Xml.Linq;
+using Microsoft.Windows.Controls.Ribbon;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
 using VALNEVIK.Huxley.RF.API.Core.Views;
+using VALNEVIK.Huxley.RF.API.Reports.Models;
 using VALNEVIK.Huxley.RF.API.Reports.ViewModels;
 using VALNEVIK.Huxley.RF.API.Reports.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Services;
@@ -168,7 +170,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
                 lines.Children.Add(new TextBlock { Text = parameter.Key + ": " + parameter.Value, FontSize = 10 });
             }
 
-            var rows = ReportDataViewModel.Rows.Select(r => r.ToString()).DefaultIfEmpty(ReportView.NoRecordMessage);
+            var rows = ReportDataViewModel.DataCollectionView.Cast<object>().Select(r => r.ToString()).DefaultIfEmpty(ReportView.NoRecordMessage);
             foreach (var row in rows)
             {
                 lines.Children.Add(new TextBlock { Text = row, Margin = new Thickness(0, 4, 0, 0) });
@@ -284,6 +286,18 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
         public IRibbonControl DateRangeFilterView => null;
 
         public IRibbonControl PrimaryFiltersRibbonView => null;
+
+        public Type DataModelType => typeof(ReportRow);
+
+        /// <summary>
+        /// Raised after the user sorts the report, so its print view follows the new order.
+        /// </summary>
+        public event EventHandler Sorting;
+
+        public void RaiseSortingEvent(object sender)
+        {
+            Sorting?.Invoke(sender, EventArgs.Empty);
+        }
 
         public event EventHandler ReportRefreshStarted;
 

@@ -1,4 +1,4 @@
-// Stand-in for the host's ribbon command names.
+// Stand-in for the host's ribbon command names and command service.
 namespace VALNEVIK.Huxley.RF.API.Core.Commands
 {
     public static class RFRibbonCommandName
@@ -19,5 +19,15 @@ namespace VALNEVIK.Huxley.RF.API.Core.Commands
         public const string AppManagerReportPreviewFormZoomPageWidth = "AppManagerReportPreviewFormZoomPageWidth";
         public const string AppManagerReportPreviewFormZoomNextPage = "AppManagerReportPreviewFormZoomNextPage";
         public const string AppManagerReportPreviewFormZoomPreviousPage = "AppManagerReportPreviewFormZoomPreviousPage";
+    }
+}
+
+namespace VALNEVIK.Huxley.RF.API.Core.Services
+{
+    /// <summary>
+    /// The commands a workspace's ribbon and dialogs run.
+    /// </summary>
+    public interface IRFCommandService
+    {
     }
 }

@@ -23,13 +23,6 @@ namespace VALNEVIK.Huxley.RF.API.Core.ViewModels
 
         void ShowPreview(ViewMode viewMode);
     }
-
-    /// <summary>
-    /// A control that a view model hands to a ribbon group.
-    /// </summary>
-    public interface IRibbonControl
-    {
-    }
 }
 
 namespace VALNEVIK.Huxley.RF.API.Core.Views
@@ -44,7 +37,8 @@ namespace VALNEVIK.Huxley.RF.API.Core.Views
         PrintView,
         PreviewShaded,
         Print,
-        Alignment
+        Alignment,
+        Design
     }
 }
 
