@@ -67,10 +67,22 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
             }
         }
 
+        /// <summary>
+        /// Takes the company's settings from its company file; a setting the file does not hold
+        /// keeps its value.
+        /// </summary>
         public static void Initilaise(IRFCompanyDataContext companyDataContext)
         {
             CompanyDataContext = companyDataContext;
             ProductProfile = companyDataContext.ProductProfile;
+            var settings = ((RFCompanyDataContext)companyDataContext).Execute(records => records.Root.Element("settings"));
+            if (settings != null)
+            {
+                CurrentFinancialYear = (int?)settings.Attribute("currentfinancialyear") ?? CurrentFinancialYear;
+                CurrentFinancialYearStartDate = (DateTime?)settings.Attribute("financialyearstart") ?? CurrentFinancialYearStartDate;
+                UseMultiCurrency = (bool?)settings.Attribute("multicurrency") ?? UseMultiCurrency;
+                TaxablePaymentsReporting = (bool?)settings.Attribute("taxablepayments") ?? TaxablePaymentsReporting;
+            }
         }
 
         /// <summary>
