@@ -33,8 +33,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
     {
         private string _customName;
         private TView _view;
-        private RFViewBase _printView;
-        private DocumentViewer _documentViewer;
+        private RFPrintView _printView;
 
         protected FormWorkspaceViewModel(RFDataParameterCollection dataParams, FormTemplateType formTemplate)
         {
@@ -83,20 +82,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
 
         public IRFView View => _view ?? (_view = (TView)CreateView());
 
-        public IRFView PrintView
-        {
-            get
-            {
-                if (_printView == null)
-                {
-                    _documentViewer = new DocumentViewer();
-                    _printView = new RFViewBase();
-                    _printView.Children.Add(_documentViewer);
-                }
-
-                return _printView;
-            }
-        }
+        public IRFView PrintView => _printView ?? (_printView = new RFPrintView());
 
         protected virtual IFormView CreateView()
         {
@@ -121,10 +107,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
         public void ShowPreview(ViewMode viewMode)
         {
             SetViewMode(viewMode);
-            if (PrintView != null)
-            {
-                _documentViewer.Document = GetPrintViewDocument();
-            }
+            ((RFPrintView)PrintView).Document = GetPrintViewDocument();
         }
 
         /// <summary>

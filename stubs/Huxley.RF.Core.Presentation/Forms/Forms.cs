@@ -39,24 +39,6 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
         /// </summary>
         public ICommand InsertTableCommand { get; }
 
-        /// <summary>
-        /// The page sizes of the default printer; null when there is no printer.
-        /// </summary>
-        public IEnumerable<PageMediaSize> PageSizes
-        {
-            get
-            {
-                try
-                {
-                    return new LocalPrintServer().DefaultPrintQueue?.GetPrintCapabilities().PageMediaSizeCapability;
-                }
-                catch (PrintSystemException)
-                {
-                    return null;
-                }
-            }
-        }
-
         private class InsertTable : ICommand
         {
             private readonly IFormWorkspaceViewModel _workspace;

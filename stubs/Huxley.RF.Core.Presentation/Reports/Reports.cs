@@ -36,24 +36,6 @@ namespace VALNEVIK.Huxley.RF.Reports
         }
 
         public bool IsReadOnly { get; }
-
-        /// <summary>
-        /// The page sizes of the default printer; null when there is no printer.
-        /// </summary>
-        public IEnumerable<PageMediaSize> PageSizes
-        {
-            get
-            {
-                try
-                {
-                    return new LocalPrintServer().DefaultPrintQueue?.GetPrintCapabilities().PageMediaSizeCapability;
-                }
-                catch (PrintSystemException)
-                {
-                    return null;
-                }
-            }
-        }
     }
 
     public class ExportToExcelValidator

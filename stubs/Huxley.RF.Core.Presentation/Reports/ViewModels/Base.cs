@@ -34,8 +34,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
     {
         private string _customName;
         private ReportView _view;
-        private RFViewBase _printView;
-        private DocumentViewer _documentViewer;
+        private RFPrintView _printView;
 
         protected ReportWorkspaceViewModel(IRFServiceContext context, RFDataParameterCollection dataParams, ReportDataViewModel reportDataViewModel)
         {
@@ -85,20 +84,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
 
         public IRFView View => _view ?? (_view = new ReportView(this));
 
-        public IRFView PrintView
-        {
-            get
-            {
-                if (_printView == null)
-                {
-                    _documentViewer = new DocumentViewer();
-                    _printView = new RFViewBase();
-                    _printView.Children.Add(_documentViewer);
-                }
-
-                return _printView;
-            }
-        }
+        public IRFView PrintView => _printView ?? (_printView = new RFPrintView());
 
         public int ReportDataItemCount => ReportDataViewModel.Rows.Count;
 
@@ -143,10 +129,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
             ReportGenerationStarted?.Invoke(this, EventArgs.Empty);
             SetViewMode(viewMode);
             var document = GetPrintViewDocument();
-            if (PrintView != null)
-            {
-                _documentViewer.Document = document;
-            }
+            ((RFPrintView)PrintView).Document = document;
             ReportPreviewGenerationCompleted?.Invoke(this, EventArgs.Empty);
             ReportGenerationCompleted?.Invoke(this, new ReportGenerationCompletedEventArgs(document.Pages.Count));
         }
