@@ -25,7 +25,10 @@ namespace VALNEVIK.Huxley.RF.Example
             {
                 new XDocument(new XElement("companyfile",
                     new XElement("settings", new XAttribute("currentfinancialyear", 2025), new XAttribute("financialyearstart", new DateTime(2024, 7, 1))),
-                    new XElement("payeenumber", "123456"))).Save(companyFile);
+                    new XElement("payeenumber", "123456"),
+                    new XElement("row", new XAttribute("report", ReportTypes.BalanceSheetSummary), "Total Assets 125,000.00"),
+                    new XElement("row", new XAttribute("report", ReportTypes.BalanceSheetSummary), "Total Liabilities 40,000.00"),
+                    new XElement("record", new XAttribute("id", 1), "Invoice 00000001", new XElement("line", "2 x Widget 50.00")))).Save(companyFile);
             }
 
             var presenter = new UIViewPresenter
@@ -35,7 +38,7 @@ namespace VALNEVIK.Huxley.RF.Example
                     CompanyName = "Clearwater Pty Ltd",
                     FilePath = companyFile,
                     ProductProfile = new UIProductProfile(ProductCode.Premier, ComplianceRegion.Australia),
-                    CurrentUser = new UIUser("Administrator", (SystemEntitlementId[])Enum.GetValues(typeof(SystemEntitlementId))),
+                    CurrentUser = new UIUser((SystemEntitlementId[])Enum.GetValues(typeof(SystemEntitlementId))),
                     Licence = new UILicence { DataFileGuid = Guid.NewGuid(), SerialNumber = "612345678901" },
                     ApplicationDataPath = Path.Combine(folder, "AppData"),
                     DocumentsPath = Path.Combine(folder, "Documents"),

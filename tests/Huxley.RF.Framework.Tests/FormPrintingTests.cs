@@ -25,9 +25,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
 
             var models = FormWorkspaceHelper.GetFormData(company, Invoice, parameters);
 
-            Assert.Equal(23, models.Count);
-            Assert.All(models, m => Assert.Equal(m.Key.RecordId, ((FormBaseModel)m.Value).Id));
-            Assert.Equal("Invoice 00000017", models.Single(m => m.Key.RecordId == 17).Value.ToString());
+            // A record the company file does not hold gets no model.
+            var model = Assert.Single(models);
+            Assert.Equal(17, model.Key.RecordId);
+            Assert.Equal("Invoice 00000017", model.Value.ToString());
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [Fact]
         public void EmbeddedMappingsGrantAGroupToAnEntitledUser()
         {
-            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Sales, ComplianceRegion.Australia, ProductCode.Premier, new UIUser("Clerk", SystemEntitlementId.ARRDPS));
+            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Sales, ComplianceRegion.Australia, ProductCode.Premier, new UIUser(SystemEntitlementId.ARRDPS));
 
             Assert.Equal(ReportAccessControlResult.Allow, result);
         }
@@ -22,7 +22,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [InlineData(ComplianceRegion.NZ, ProductCode.AccountRightBasics, ReportAccessControlResult.DenyForProduct)]
         public void TheFirstFailingConditionNamesTheRefusal(ComplianceRegion region, ProductCode product, ReportAccessControlResult expected)
         {
-            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Payroll, region, product, new UIUser("Clerk"));
+            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Payroll, region, product, new UIUser());
 
             Assert.Equal(expected, result);
         }
@@ -30,7 +30,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
         [Fact]
         public void AUserWithoutAMappedEntitlementIsRefused()
         {
-            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Banking, ComplianceRegion.NewZealand, ProductCode.Enterprise, new UIUser("Clerk"));
+            var result = ReportsAccessMappingUtility.IsReportGroupAccessible(ReportGroups.Banking, ComplianceRegion.NewZealand, ProductCode.Enterprise, new UIUser());
 
             Assert.Equal(ReportAccessControlResult.DenyForUser, result);
         }

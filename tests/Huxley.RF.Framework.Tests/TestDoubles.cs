@@ -32,7 +32,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
                     CompanyName = "Clearwater Pty Ltd",
                     FilePath = Path.Combine(folder, "Clearwater.xml"),
                     ProductProfile = new UIProductProfile(product, region),
-                    CurrentUser = new UIUser("Administrator", entitlements),
+                    CurrentUser = new UIUser(entitlements),
                     Licence = new UILicence { DataFileGuid = new Guid("7c3f62a0-51b2-4d8e-9f1a-3b2c1d0e4f56"), SerialNumber = "612345678901" },
                     ApplicationDataPath = Path.Combine(folder, "AppData"),
                     DocumentsPath = Path.Combine(folder, "Documents"),

@@ -317,6 +317,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                 btnDisplay.IsEnabled = true;
                 btnCustomise.IsEnabled = true;
                 btnExportToExcel.IsEnabled = CanExportToExcel(new RFCore.Serialization.RFWorkspaceLoader(ReportFactory.CompanyDataContext));
+                if (e.RunReport)
+                {
+                    RunCustomiseReport(runWithNodata: false);
+                }
             }
             else
             {

@@ -19,6 +19,7 @@ namespace VALNEVIK.Huxley.RF.Framework.UI
 
         public ProgressWindowHelper()
         {
+            var closeHandled = new ManualResetEventSlim();
             _progressWindowThread = new Thread(new ThreadStart(() =>
             {
                 var progressWin = new ProgressWindow();
@@ -31,6 +32,7 @@ namespace VALNEVIK.Huxley.RF.Framework.UI
 
                 progressWin.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                 { progressWin.ShowDialog(); }));
+                closeHandled.Set();
 
                 // Blocks this thread in the message loop until the dispatcher is shut down.
                 Dispatcher.Run();
@@ -39,6 +41,8 @@ namespace VALNEVIK.Huxley.RF.Framework.UI
             // WPF windows require a single-threaded apartment; this must be set before Start.
             _progressWindowThread.SetApartmentState(ApartmentState.STA);
             _progressWindowThread.Start();
+            // A close asked for as soon as this returns must find the handler in place.
+            closeHandled.Wait();
         }
 
         void OnDispatcherOperationCompleted(object sender, EventArgs e)

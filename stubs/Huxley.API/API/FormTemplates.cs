@@ -63,6 +63,11 @@ namespace VALNEVIK.Huxley.RF.Data.Models.FormsDataModels.Base
         /// </summary>
         public string Text { get; set; }
 
+        /// <summary>
+        /// The record's lines, such as an invoice's items: the table a form's design can insert.
+        /// </summary>
+        public List<string> Lines { get; set; } = new List<string>();
+
         public override string ToString()
         {
             return string.IsNullOrEmpty(Text) ? "Record " + Id : Text;

@@ -5,6 +5,7 @@ using System.Printing;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
 using Microsoft.Windows.Controls.Ribbon;
 
@@ -43,6 +44,19 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
         }
 
         public object Parameter { get; set; }
+
+        /// <summary>
+        /// A click chooses the item's value through the window view model's page size command.
+        /// </summary>
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            var command = (DataContext as ViewModels.RFRibbonWindowViewModel)?.SetPageSizeCommand;
+            if (command != null && command.CanExecute(Parameter))
+            {
+                command.Execute(Parameter);
+            }
+        }
     }
 
     /// <summary>

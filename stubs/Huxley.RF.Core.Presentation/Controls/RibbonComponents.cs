@@ -42,10 +42,7 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents.Base
 
         public RFRibbonDialogWindow(VALNEVIK.Huxley.RF.API.Core.Services.IRFCommandService commandService)
         {
-            CommandService = commandService;
         }
-
-        public VALNEVIK.Huxley.RF.API.Core.Services.IRFCommandService CommandService { get; }
 
         protected override void OnSourceInitialized(System.EventArgs e)
         {

@@ -27,7 +27,7 @@ using VALNEVIK.Huxley.RF.Forms.ViewModels;
 
 namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
 {
-    public abstract class FormWorkspaceViewModel<TView, TDataViewModel> : IFormWorkspaceViewModel, IFormDesign
+    public abstract class FormWorkspaceViewModel<TView, TDataViewModel> : IFormWorkspaceViewModel, IFormDesign, IPrintPageSize
         where TView : class, IFormView
         where TDataViewModel : class, IFormDataViewModel
     {
@@ -77,6 +77,8 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
         public List<string> Tables { get; } = new List<string>();
 
         public ViewMode ViewMode { get; private set; }
+
+        public System.Printing.PageMediaSize PageSize { get; set; }
 
         public event EventHandler CustomFormSaved;
 
@@ -131,15 +133,12 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
             return GetPrintViewDocument(1);
         }
 
+        /// <summary>
+        /// A form of one cell is copied by the print ticket; a sheet of cells repeats the record.
+        /// </summary>
         public FixedDocument GetPrintViewDocument(int copies)
         {
-            var document = new FixedDocument();
-            for (var copy = 0; copy < copies; copy++)
-            {
-                RFPrintPage.AddPage(document, new RFPrintPage(FormView.Content(this)));
-            }
-
-            return document;
+            return GetPrintViewDocument(((FormView)View).IsMultiCellView ? copies : 1, new[] { this });
         }
 
         /// <summary>
@@ -160,7 +159,7 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
                     sheet.Children.Add(FormView.Content(workspace));
                 }
 
-                RFPrintPage.AddPage(document, new RFPrintPage(sheet));
+                RFPrintPage.AddPage(document, new RFPrintPage(sheet, RFPrintPage.SizeOf(((IPrintPageSize)workspaces.First()).PageSize)));
             }
 
             return document;
@@ -249,12 +248,12 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels.Base
         }
 
         /// <summary>
-        /// A model a record asked for; what the company file holds of the record fills it in.
+        /// A model for each record asked for that the company file holds.
         /// </summary>
         public IEnumerable<object> GetDataModels(List<FormDataParams> formDataParams)
         {
             var records = new FormDataModelRepository(Context).GetRecords(formDataParams.Select(p => p.RecordId));
-            return formDataParams.Select(p => records.FirstOrDefault(r => r.Id == p.RecordId) ?? new FormBaseModel { Id = p.RecordId }).ToList();
+            return formDataParams.Select(p => records.FirstOrDefault(r => r.Id == p.RecordId)).Where(r => r != null).ToList();
         }
     }
 }
@@ -267,6 +266,8 @@ namespace VALNEVIK.Huxley.RF.Forms.ViewModels
     internal interface IFormDesign
     {
         List<string> Tables { get; }
+
+        ViewMode ViewMode { get; }
 
         void InsertTable(TableInfo table);
     }

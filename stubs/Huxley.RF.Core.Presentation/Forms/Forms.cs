@@ -26,13 +26,10 @@ namespace VALNEVIK.Huxley.RF.Forms.Windows.Components
     public class FormRibbonWindowViewModel : RFRibbonWindowViewModel
     {
         public FormRibbonWindowViewModel(RFRibbonWindow window, IFormWorkspaceViewModel workspace, bool isReadOnly)
-            : base(window, workspace)
+            : base(workspace)
         {
-            IsReadOnly = isReadOnly;
             InsertTableCommand = new InsertTable(workspace);
         }
-
-        public bool IsReadOnly { get; }
 
         /// <summary>
         /// Adds the table given as its parameter to the form's design.

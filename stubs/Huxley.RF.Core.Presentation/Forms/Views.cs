@@ -33,7 +33,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
         }
 
         /// <summary>
-        /// The form filled in: its name, the company, the record and the tables of its design.
+        /// The form filled in: its name, the company, the record and the tables of its design. An
+        /// alignment form marks where the record prints instead.
         /// </summary>
         public static FrameworkElement Content(IFormWorkspaceViewModel workspace)
         {
@@ -41,10 +42,16 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
             lines.Children.Add(new TextBlock { Text = workspace.Name, FontSize = 16, FontWeight = FontWeights.Bold });
             lines.Children.Add(new TextBlock { Text = workspace.CompanyFileDisplayName ?? string.Empty });
             var record = ((API.FormTemplates.DataViewModels.IFormDataViewModel)workspace.DataViewModel).CurrentDataModel;
-            lines.Children.Add(new TextBlock { Text = record?.ToString() ?? string.Empty });
+            var alignment = (workspace as IFormDesign)?.ViewMode == API.Core.Views.ViewMode.Alignment;
+            lines.Children.Add(new TextBlock { Text = alignment ? new string('X', 20) : record?.ToString() ?? string.Empty });
             foreach (var table in (workspace as IFormDesign)?.Tables ?? Enumerable.Empty<string>())
             {
                 lines.Children.Add(new TextBlock { Text = table, FontStyle = FontStyles.Italic });
+                var rows = record?.GetType().GetProperty(table)?.GetValue(record) as System.Collections.Generic.IEnumerable<string>;
+                foreach (var row in alignment ? Enumerable.Empty<string>() : rows ?? Enumerable.Empty<string>())
+                {
+                    lines.Children.Add(new TextBlock { Text = row });
+                }
             }
 
             return lines;

@@ -30,12 +30,9 @@ namespace VALNEVIK.Huxley.RF.Reports
     public class ReportsRibbonWindowViewModel : RFRibbonWindowViewModel
     {
         public ReportsRibbonWindowViewModel(RFRibbonWindow window, IReportWorkspaceViewModel workspace, bool isReadOnly)
-            : base(window, workspace)
+            : base(workspace)
         {
-            IsReadOnly = isReadOnly;
         }
-
-        public bool IsReadOnly { get; }
     }
 
     public class ExportToExcelValidator
@@ -73,9 +70,9 @@ namespace VALNEVIK.Huxley.RF.Reports.Documents.Export
     {
         public static ExportManager Instance { get; } = new ExportManager();
 
-        public bool IsExportToPdfEnabled { get; set; } = true;
+        public bool IsExportToPdfEnabled => true;
 
-        public bool IsExportToExcelEnabled { get; set; } = true;
+        public bool IsExportToExcelEnabled => true;
     }
 
     public static class XpsManager

@@ -53,11 +53,12 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Serialization
         }
 
         /// <summary>
-        /// Leaves no workspace for a report that is not a saved custom report file.
+        /// Leaves no workspace for a report that is not a saved custom report file; a report the
+        /// host names is found among the saved ones by its name.
         /// </summary>
         public void LoadReportDefinitionOnly(ICustomReport customReport)
         {
-            var saved = customReport as CustomReport;
+            var saved = (customReport as CustomReport) ?? (customReport == null ? null : RFDataViewModelFactory.GetCustomReportByName(customReport.ReportName) as CustomReport);
             var type = saved?.WorkspaceType == null ? null : Type.GetType(saved.WorkspaceType);
             if (type == null)
             {

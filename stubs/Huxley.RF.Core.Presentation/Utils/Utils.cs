@@ -35,7 +35,9 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Utils
             _document = document;
             foreach (var page in document.Pages.Select(p => p.GetPageRoot(false)).Where(p => p != null))
             {
-                var size = new Size(page.Width, page.Height);
+                // A page given no size of its own takes the document's.
+                var pageSize = document.DocumentPaginator.PageSize;
+                var size = new Size(double.IsNaN(page.Width) ? pageSize.Width : page.Width, double.IsNaN(page.Height) ? pageSize.Height : page.Height);
                 page.Measure(size);
                 page.Arrange(new Rect(size));
                 page.UpdateLayout();
@@ -86,9 +88,7 @@ namespace VALNEVIK.Huxley.UI.Framework.Utilities.Telemetry
 {
     public enum ReportInvokeAction
     {
-        Display,
-        Print,
-        Export
+        Display
     }
 
     /// <summary>

@@ -1,24 +1,27 @@
 // Stand-in for the host's ribbon window view model: what a ribbon window binds to for its
-// workspace, and the page sizes it offers.
+// workspace, the page sizes it offers and the command that chooses one.
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Printing;
-using System.Windows;
+using System.Windows.Input;
 using VALNEVIK.Huxley.RF.API.Core.ViewModels;
+using VALNEVIK.Huxley.RF.Core.Presentation.Design.Commands;
+using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 
 namespace VALNEVIK.Huxley.RF.Core.Presentation.ViewModels
 {
-    public class RFRibbonWindowViewModel : INotifyPropertyChanged
+    public class RFRibbonWindowViewModel
     {
-        public RFRibbonWindowViewModel(Window window, IRFWorkspaceViewModel workspace)
+        public RFRibbonWindowViewModel(IRFWorkspaceViewModel workspace)
         {
-            Window = window;
-            Workspace = workspace;
+            SetPageSizeCommand = new RFCommand("SetPageSize",
+                p => ((IPrintPageSize)workspace).PageSize = (PageMediaSize)p.Parameter,
+                p => p.Parameter is PageMediaSize && workspace is IPrintPageSize);
         }
 
-        public Window Window { get; }
-
-        public IRFWorkspaceViewModel Workspace { get; }
+        /// <summary>
+        /// Prints the workspace on the page size given as its parameter.
+        /// </summary>
+        public ICommand SetPageSizeCommand { get; }
 
         /// <summary>
         /// The page sizes of the default printer; null when there is no printer.
@@ -36,13 +39,6 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.ViewModels
                     return null;
                 }
             }
-        }
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        protected void OnPropertyChanged(string propertyName)
-        {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

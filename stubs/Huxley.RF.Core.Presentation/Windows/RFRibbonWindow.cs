@@ -44,7 +44,7 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Windows
 
         protected virtual RFRibbonWindowViewModel CreateViewModel(IRFWorkspaceViewModel workspace)
         {
-            return new RFRibbonWindowViewModel(this, workspace);
+            return new RFRibbonWindowViewModel(workspace);
         }
 
         protected virtual void LoadWorkspace(IRFWorkspaceViewModel workspace)

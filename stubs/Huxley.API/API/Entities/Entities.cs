@@ -19,19 +19,10 @@ namespace VALNEVIK.Huxley.API.Entities
     {
         public EntityInfo(Type entityType, int id, EditMode editMode, object[] arguments)
         {
-            EntityType = entityType;
-            Id = id;
             EditMode = editMode;
-            Arguments = arguments;
         }
 
-        public Type EntityType { get; }
-
-        public int Id { get; }
-
         public EditMode EditMode { get; }
-
-        public object[] Arguments { get; }
     }
 
     public interface ICompany

@@ -225,7 +225,7 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
             var wanted = new HashSet<int>(ids);
             return _context.Execute(records => records.Root.Elements("record")
                 .Where(r => wanted.Contains((int)r.Attribute("id")))
-                .Select(r => new FormBaseModel { Id = (int)r.Attribute("id"), Uid = (Guid?)r.Attribute("uid"), Text = r.Value })
+                .Select(r => new FormBaseModel { Id = (int)r.Attribute("id"), Uid = (Guid?)r.Attribute("uid"), Text = string.Concat(r.Nodes().OfType<XText>().Select(t => t.Value)).Trim(), Lines = r.Elements("line").Select(l => l.Value).ToList() })
                 .ToList());
         }
 

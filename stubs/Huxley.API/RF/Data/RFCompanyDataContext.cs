@@ -23,6 +23,7 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
     {
         private readonly IUICompanyFile _companyFile;
         private XDocument _records;
+        private DateTime _recordsWritten;
 
         public RFCompanyDataContext(IUIViewPresenter presenter)
         {
@@ -102,25 +103,33 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         /// </summary>
         public T Execute<T>(Func<XDocument, T> call)
         {
+            if (HasDisposed)
+            {
+                throw new ObjectDisposedException(nameof(RFCompanyDataContext));
+            }
+
             for (var retryAttempts = 0; ; retryAttempts++)
             {
                 try
                 {
-                    if (_records == null)
+                    // The records are read again when another context has written the file since.
+                    if (_records == null || File.GetLastWriteTimeUtc(_companyFile.FilePath) != _recordsWritten)
                     {
                         using (var file = File.Open(_companyFile.FilePath, FileMode.OpenOrCreate, FileAccess.Read, FileShare.Read))
                         {
                             _records = file.Length == 0 ? new XDocument(new XElement("companyfile")) : XDocument.Load(file);
                         }
+
+                        _recordsWritten = File.GetLastWriteTimeUtc(_companyFile.FilePath);
                     }
 
                     return call(_records);
                 }
-                catch (IOException ex)
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
                     // Sharing and lock violations mean another application holds the file.
                     var locked = (ex.HResult & 0xFFFF) == 32 || (ex.HResult & 0xFFFF) == 33;
-                    var args = new DecoratorFaultArgs(locked ? new FileLockedException("The company file is in use by another application.", ex) : (Exception)ex, retryAttempts);
+                    var args = new DecoratorFaultArgs(locked ? new FileLockedException("The company file is in use by another application.", ex) : ex, retryAttempts);
                     DecoratorFault?.Invoke(this, args);
                     if (args.ContinuationAction != DecoratorFaultContinuationAction.Retry)
                     {
@@ -131,18 +140,22 @@ namespace VALNEVIK.Huxley.RF.Data.Models.DataModelsService
         }
 
         /// <summary>
-        /// Changes the company file's records and writes them back.
+        /// Changes a copy of the company file's records and writes it back; the records change
+        /// only once the file holds them, so a retried write starts again from the file's state.
         /// </summary>
         public void Update(Action<XDocument> change)
         {
             Execute(records =>
             {
-                change(records);
+                var changed = new XDocument(records);
+                change(changed);
                 using (var file = File.Open(_companyFile.FilePath, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
-                    records.Save(file);
+                    changed.Save(file);
                 }
 
+                _records = changed;
+                _recordsWritten = File.GetLastWriteTimeUtc(_companyFile.FilePath);
                 return true;
             });
         }

@@ -23,7 +23,6 @@ namespace VALNEVIK.Huxley.UI.Utilities
     public enum MessageBoxAlertButtons
     {
         OK,
-        OKCancel,
         YesNo,
         RetryCancel
     }

@@ -1,7 +1,7 @@
 // Stand-in for the host report library's view-model bases. A report workspace keeps the context
 // and parameters it was built with and its data view model; it shows and prints a page with the
-// report's title, parameters and rows. The host's queries are not rebuilt, so the data view
-// model starts with no rows.
+// report's title, parameters and rows. Its data view model loads the report's rows that the
+// company file holds for the date range.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -23,6 +23,7 @@ using VALNEVIK.Huxley.RF.API.Core.Views;
 using VALNEVIK.Huxley.RF.API.Reports.Models;
 using VALNEVIK.Huxley.RF.API.Reports.ViewModels;
 using VALNEVIK.Huxley.RF.API.Reports.Views;
+using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 using VALNEVIK.Huxley.RF.Core.Presentation.Services;
 using VALNEVIK.Huxley.RF.Core.Presentation.Views;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
@@ -30,7 +31,7 @@ using VALNEVIK.Huxley.RF.Reports.Views.Base;
 
 namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
 {
-    public abstract class ReportWorkspaceViewModel : IReportWorkspaceViewModel
+    public abstract class ReportWorkspaceViewModel : IReportWorkspaceViewModel, IPrintPageSize
     {
         private string _customName;
         private ReportView _view;
@@ -42,6 +43,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
             DataParameters = dataParams;
             ReportDataViewModel = reportDataViewModel;
             reportDataViewModel.DataParameters = dataParams;
+            reportDataViewModel.Workspace = this;
         }
 
         public IRFServiceContext Context { get; }
@@ -80,7 +82,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
 
         public ViewMode ViewMode { get; private set; }
 
-        public bool IsBound { get; private set; }
+        public System.Printing.PageMediaSize PageSize { get; set; }
 
         public IRFView View => _view ?? (_view = new ReportView(this));
 
@@ -102,12 +104,15 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
         public void Bind()
         {
             ReportDataViewModel.FirstRunWithNoData = DataParameters.RunWithNoData;
-            IsBound = true;
+            if (!DataParameters.RunWithNoData)
+            {
+                ReportDataViewModel.LoadRows();
+            }
+
         }
 
         public void CancelLoad()
         {
-            IsBound = false;
         }
 
         public void SetViewMode(ViewMode viewMode)
@@ -159,15 +164,8 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
                 lines.Children.Add(new TextBlock { Text = row, Margin = new Thickness(0, 4, 0, 0) });
             }
 
-            var size = new Size(793.7, 1122.5);
-            var page = new FixedPage { Width = size.Width, Height = size.Height };
-            page.Children.Add(lines);
-            page.Measure(size);
-            page.Arrange(new Rect(size));
-            var content = new PageContent();
-            ((System.Windows.Markup.IAddChild)content).AddChild(page);
             var document = new FixedDocument();
-            document.Pages.Add(content);
+            RFPrintPage.AddPage(document, new RFPrintPage(lines, RFPrintPage.SizeOf(PageSize)));
             return document;
         }
 
@@ -252,6 +250,8 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
 
         public RFDataParameterCollection DataParameters { get; set; }
 
+        internal ReportWorkspaceViewModel Workspace { get; set; }
+
         public bool FirstRunWithNoData
         {
             get { return _firstRunWithNoData; }
@@ -312,8 +312,28 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
         {
             ReportRefreshStarted?.Invoke(this, EventArgs.Empty);
             FirstRunWithNoData = false;
+            LoadRows();
             DataCollectionView.Refresh();
             ReportRefreshCompleted?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The company file's rows of this report, those with a date only within FROMDATE to TODATE.
+        /// </summary>
+        internal void LoadRows()
+        {
+            Rows.Clear();
+            var from = DataParameters.ContainsKey("FROMDATE") ? Convert.ToDateTime(DataParameters["FROMDATE"]) : DateTime.MinValue;
+            var to = DataParameters.ContainsKey("TODATE") ? Convert.ToDateTime(DataParameters["TODATE"]) : DateTime.MaxValue;
+            var rows = (Workspace?.Context as RFCompanyDataContext)?.Execute(records => records.Root.Elements("row")
+                .Where(r => (string)r.Attribute("report") == Workspace.ReportType.ToString())
+                .Where(r => r.Attribute("date") == null || ((DateTime)r.Attribute("date") >= from && (DateTime)r.Attribute("date") <= to))
+                .Select(r => new ReportRow { Text = r.Value })
+                .ToList());
+            foreach (var row in rows ?? Enumerable.Empty<ReportRow>())
+            {
+                Rows.Add(row);
+            }
         }
     }
 }

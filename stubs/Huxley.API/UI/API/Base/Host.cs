@@ -61,13 +61,10 @@ namespace VALNEVIK.Huxley.UI.API.Base
     {
         private readonly HashSet<SystemEntitlementId> _entitlements;
 
-        public UIUser(string name, params SystemEntitlementId[] entitlements)
+        public UIUser(params SystemEntitlementId[] entitlements)
         {
-            Name = name;
             _entitlements = new HashSet<SystemEntitlementId>(entitlements);
         }
-
-        public string Name { get; }
 
         public EntitlementCheckResult HasEntitlement(SystemEntitlementId entitlement)
         {
