@@ -91,6 +91,12 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                 return;
             }
 
+            // The host's window, when given, owns this one.
+            if (ownerWindowHandle != 0)
+            {
+                new System.Windows.Interop.WindowInteropHelper(this).Owner = new IntPtr(ownerWindowHandle);
+            }
+
             if (showDialog)
             {
                 ShowDialog();
