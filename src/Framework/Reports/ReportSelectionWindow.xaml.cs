@@ -196,14 +196,14 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                 SelectionUserControl.ActivateReportGroupTab(firstActiveItemInfo.Key != null ? firstActiveItemInfo.Value : ReportGroups.NoGroup);
             }
 
-            // The tab is chosen before the window shows, because ShowDialog returns only when the
-            // window closes. Show returns at once.
             // The host's window, when given, owns this one.
             if (ownerWindowHandle != 0)
             {
                 new System.Windows.Interop.WindowInteropHelper(this).Owner = new IntPtr(ownerWindowHandle);
             }
 
+            // The tab is chosen before the window shows, because ShowDialog returns only when the
+            // window closes. Show returns at once.
             if (showDialog)
             {
                 ShowDialog();

@@ -82,13 +82,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Core.ViewModels
         public FormPaymentDetailsAppendixParams(int recordId, string invoiceTemplateName, Guid invoiceUid)
             : base(recordId)
         {
-            InvoiceTemplateName = invoiceTemplateName;
-            InvoiceUid = invoiceUid;
         }
-
-        public string InvoiceTemplateName { get; }
-
-        public Guid InvoiceUid { get; }
     }
 }
 

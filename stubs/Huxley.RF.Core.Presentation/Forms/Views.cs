@@ -47,8 +47,8 @@ namespace VALNEVIK.Huxley.RF.Forms.Views.Base
             foreach (var table in (workspace as IFormDesign)?.Tables ?? Enumerable.Empty<string>())
             {
                 lines.Children.Add(new TextBlock { Text = table, FontStyle = FontStyles.Italic });
-                var rows = record?.GetType().GetProperty(table)?.GetValue(record) as System.Collections.Generic.IEnumerable<string>;
-                foreach (var row in alignment ? Enumerable.Empty<string>() : rows ?? Enumerable.Empty<string>())
+                var rows = alignment ? null : record?.GetType().GetProperty(table)?.GetValue(record) as System.Collections.Generic.IEnumerable<string>;
+                foreach (var row in rows ?? Enumerable.Empty<string>())
                 {
                     lines.Children.Add(new TextBlock { Text = row });
                 }
