@@ -1,5 +1,5 @@
-// Stand-ins for the host report library's window view model, export helpers and report
-// utilities.
+// Stand-ins for the host report library's window view model, export helpers, report utilities
+// and date range filter.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -24,6 +24,7 @@ using VALNEVIK.Huxley.RF.API.Reports.ViewModels;
 using VALNEVIK.Huxley.RF.Core.Presentation.ViewModels;
 using VALNEVIK.Huxley.RF.Core.Presentation.Windows;
 using VALNEVIK.Huxley.RF.Reports.Documents.Export;
+using VALNEVIK.Huxley.RF.Reports.ViewModels.Base;
 
 namespace VALNEVIK.Huxley.RF.Reports
 {
@@ -64,7 +65,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Documents.Export
     }
 
     /// <summary>
-    /// Which exports the installation allows; both are on until the host turns one off.
+    /// Which exports the installation allows: export to PDF and to Excel are both on.
     /// </summary>
     public class ExportManager : IExportManager
     {
@@ -245,15 +246,28 @@ namespace VALNEVIK.Huxley.RF.Reports.Utils
 namespace VALNEVIK.Huxley.RF.Reports.Data.ViewModels.FilterViews.Base
 {
     /// <summary>
-    /// A report's primary filters, with a line for a validation message.
+    /// A report's primary filters: two date pickers over its FROMDATE and TODATE, with a line for a
+    /// validation message. Once the report is bound, a valid changed date runs it again.
     /// </summary>
-    public class ReportPrimaryFiltersView : UserControl, IRibbonControl
+    public class ReportPrimaryFiltersView : UserControl, IRibbonControl, IDateRangeFilter
     {
         private readonly TextBlock _message = new TextBlock();
+        private readonly DatePicker _fromDate = new DatePicker();
+        private readonly DatePicker _toDate = new DatePicker();
+        private readonly ReportDataViewModel _dataViewModel;
 
-        public ReportPrimaryFiltersView()
+        public ReportPrimaryFiltersView(ReportDataViewModel dataViewModel)
         {
-            Content = _message;
+            _dataViewModel = dataViewModel;
+            Content = new StackPanel { Children = { new TextBlock { Text = "From" }, _fromDate, new TextBlock { Text = "To" }, _toDate, _message } };
+            // The Index seeds the dates after it takes the view, so the pickers read them when shown.
+            Loaded += (s, e) =>
+            {
+                _fromDate.SelectedDate = GetDate("FROMDATE");
+                _toDate.SelectedDate = GetDate("TODATE");
+            };
+            _fromDate.SelectedDateChanged += (s, e) => SetDate("FROMDATE", _fromDate.SelectedDate?.Date);
+            _toDate.SelectedDateChanged += (s, e) => SetDate("TODATE", _toDate.SelectedDate?.Date.AddDays(1).AddSeconds(-1));
         }
 
         public string Message
@@ -265,6 +279,51 @@ namespace VALNEVIK.Huxley.RF.Reports.Data.ViewModels.FilterViews.Base
         public void ResetMessage()
         {
             _message.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// Refuses a missing date, or a from-date after the to-date, and says why.
+        /// </summary>
+        public bool Validate()
+        {
+            ResetMessage();
+            DateTime? from = GetDate("FROMDATE"), to = GetDate("TODATE");
+            if (from == null || to == null)
+            {
+                Message = "Enter both dates of the date range.";
+            }
+            else if (from > to)
+            {
+                Message = "The from-date must not be after the to-date.";
+            }
+
+            return string.IsNullOrEmpty(Message);
+        }
+
+        public void ClosePopup()
+        {
+            _fromDate.IsDropDownOpen = false;
+            _toDate.IsDropDownOpen = false;
+        }
+
+        private DateTime? GetDate(string name)
+        {
+            object value;
+            return _dataViewModel.DataParameters.TryGetValue(name, out value) && value != null ? Convert.ToDateTime(value) : (DateTime?)null;
+        }
+
+        private void SetDate(string name, DateTime? date)
+        {
+            if (Equals(GetDate(name), date))
+            {
+                return;
+            }
+
+            _dataViewModel.DataParameters[name] = date;
+            if (_dataViewModel.IsBound && Validate())
+            {
+                _dataViewModel.RefreshReport();
+            }
         }
     }
 }

@@ -14,12 +14,16 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.ViewModels
         public RFRibbonWindowViewModel(IRFWorkspaceViewModel workspace)
         {
             SetPageSizeCommand = new RFCommand("SetPageSize",
-                p => ((IPrintPageSize)workspace).PageSize = (PageMediaSize)p.Parameter,
+                p =>
+                {
+                    ((IPrintPageSize)workspace).PageSize = (PageMediaSize)p.Parameter;
+                    workspace.ShowPreview();
+                },
                 p => p.Parameter is PageMediaSize && workspace is IPrintPageSize);
         }
 
         /// <summary>
-        /// Prints the workspace on the page size given as its parameter.
+        /// Prints the workspace on the page size given as its parameter, and shows its preview again.
         /// </summary>
         public ICommand SetPageSizeCommand { get; }
 

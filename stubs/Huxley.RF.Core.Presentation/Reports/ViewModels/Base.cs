@@ -1,8 +1,9 @@
 // Stand-in for the host report library's view-model bases. A report workspace keeps the context
 // and parameters it was built with and its data view model; it shows and prints a page with the
 // report's title, parameters and rows. Its data view model loads the report's rows that the
-// company file holds for the date range.
+// company file holds for the date range, which its date range filter sets.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
@@ -27,6 +28,7 @@ using VALNEVIK.Huxley.RF.Core.Presentation.Documents;
 using VALNEVIK.Huxley.RF.Core.Presentation.Services;
 using VALNEVIK.Huxley.RF.Core.Presentation.Views;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
+using VALNEVIK.Huxley.RF.Reports.Data.ViewModels.FilterViews.Base;
 using VALNEVIK.Huxley.RF.Reports.Views.Base;
 
 namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
@@ -104,6 +106,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
         public void Bind()
         {
             ReportDataViewModel.FirstRunWithNoData = DataParameters.RunWithNoData;
+            ReportDataViewModel.IsBound = true;
             if (!DataParameters.RunWithNoData)
             {
                 ReportDataViewModel.LoadRows();
@@ -126,7 +129,8 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
         }
 
         /// <summary>
-        /// Builds the print document and shows it in the print view.
+        /// Builds the print document and shows it in the print view; a report with no rows shows
+        /// the no-records message.
         /// </summary>
         public void ShowPreview(ViewMode viewMode)
         {
@@ -134,16 +138,24 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
             ReportGenerationStarted?.Invoke(this, EventArgs.Empty);
             SetViewMode(viewMode);
             var document = GetPrintViewDocument();
-            ((RFPrintView)PrintView).Document = document;
+            ((RFPrintView)PrintView).Document = document.Pages.Count > 0 ? document : GetPrintViewDocument(new[] { ReportView.NoRecordMessage });
             ReportPreviewGenerationCompleted?.Invoke(this, EventArgs.Empty);
             ReportGenerationCompleted?.Invoke(this, new ReportGenerationCompletedEventArgs(document.Pages.Count));
         }
 
         /// <summary>
-        /// One page: the title, the company, the parameters, then a line a row, or the no-records
-        /// message.
+        /// No pages when the report has no rows.
         /// </summary>
         public FixedDocument GetPrintViewDocument()
+        {
+            var rows = ReportDataViewModel.DataCollectionView.Cast<object>().Select(r => r.ToString()).ToList();
+            return rows.Count > 0 ? GetPrintViewDocument(rows) : new FixedDocument();
+        }
+
+        /// <summary>
+        /// One page: the title, the company, the parameters, then a line each.
+        /// </summary>
+        private FixedDocument GetPrintViewDocument(IEnumerable<string> rows)
         {
             var lines = new StackPanel { Margin = new Thickness(48) };
             lines.Children.Add(new TextBlock { Text = CustomName, FontSize = 18, FontWeight = FontWeights.Bold });
@@ -158,7 +170,6 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
                 lines.Children.Add(new TextBlock { Text = parameter.Key + ": " + parameter.Value, FontSize = 10 });
             }
 
-            var rows = ReportDataViewModel.DataCollectionView.Cast<object>().Select(r => r.ToString()).DefaultIfEmpty(ReportView.NoRecordMessage);
             foreach (var row in rows)
             {
                 lines.Children.Add(new TextBlock { Text = row, Margin = new Thickness(0, 4, 0, 0) });
@@ -243,6 +254,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
     {
         private bool _firstRunWithNoData;
         private ICollectionView _dataCollectionView;
+        private IRibbonControl _dateRangeFilterView;
 
         public ObservableCollection<object> Rows { get; } = new ObservableCollection<object>();
 
@@ -251,6 +263,11 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
         public RFDataParameterCollection DataParameters { get; set; }
 
         internal ReportWorkspaceViewModel Workspace { get; set; }
+
+        /// <summary>
+        /// Set once the report is bound to run; its date range then runs it again when changed.
+        /// </summary>
+        internal bool IsBound { get; set; }
 
         public bool FirstRunWithNoData
         {
@@ -266,7 +283,7 @@ namespace VALNEVIK.Huxley.RF.Reports.ViewModels.Base
 
         public IReportPreFiltersView ReportPreFiltersView => null;
 
-        public IRibbonControl DateRangeFilterView => null;
+        public IRibbonControl DateRangeFilterView => _dateRangeFilterView ?? (_dateRangeFilterView = new ReportPrimaryFiltersView(this));
 
         public IRibbonControl PrimaryFiltersRibbonView => null;
 
