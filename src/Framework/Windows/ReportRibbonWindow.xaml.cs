@@ -19,6 +19,7 @@ using VALNEVIK.Huxley.RF.API.Reports.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon;
 using VALNEVIK.Huxley.RF.Core.Presentation.Controls.RibbonComponents;
 using VALNEVIK.Huxley.RF.Core.Presentation.Design;
+using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
 using VALNEVIK.Huxley.RF.Core.Presentation.Views;
 using VALNEVIK.Huxley.RF.Core.Presentation.Windows;
 using VALNEVIK.Huxley.RF.Core.Presentation.ViewModels;
@@ -49,6 +50,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
             Loaded += ReportRibbonWindow_Loaded;
             reportRibbon.SelectionChanged += OnReportRibbonSelectionChanged;
             btnbsSaveAs.Click += OnSaveAsClicked;
+            rbtnSaveReport.Click += OnSaveAsClicked;
+            btnbsPrint.Click += OnPrintClicked;
+            rbtnPrint.Click += OnPrintClicked;
 
             // Take the top and height from the primary screen's working area so the window fills
             // it vertically, whatever the XAML sizes say.
@@ -57,14 +61,32 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
         }
 
         /// <summary>
-        /// Saves the report shown, with its current parameters, as a custom report.
+        /// Saves the report shown, with its current parameters, as a custom report; a read-only
+        /// window saves nothing.
         /// </summary>
         private void OnSaveAsClicked(object sender, RoutedEventArgs e)
         {
             var reportWorkspace = WorkspaceViewModel as IReportWorkspaceViewModel;
-            if (reportWorkspace != null)
+            if (reportWorkspace != null && !_isReadonly)
             {
                 new ReportSaveAsCustomDialog(reportWorkspace) { Owner = this }.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Prints the report shown on the printer chosen in the print dialog.
+        /// </summary>
+        private void OnPrintClicked(object sender, RoutedEventArgs e)
+        {
+            var reportWorkspace = WorkspaceViewModel as IReportWorkspaceViewModel;
+            var printDialog = new PrintDialog();
+            if (reportWorkspace != null && printDialog.ShowDialog() == true)
+            {
+                var fixedDocument = reportWorkspace.GetPrintViewDocument();
+                using (new PrintPreviewHelper(fixedDocument))
+                {
+                    printDialog.PrintDocument(fixedDocument.DocumentPaginator, reportWorkspace.Name);
+                }
             }
         }
 

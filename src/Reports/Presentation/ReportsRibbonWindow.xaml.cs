@@ -51,6 +51,20 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation
             DataContextChanged += OnReportsRibbonWindowDataContextChanged;
             btnShowHideColumns.Click += OnShowHideColumnsClicked;
             btnOrderColumns.Click += OnOrderColumnsClicked;
+            btnSaveReportAs.Click += OnSaveReportAsClicked;
+        }
+
+        /// <summary>
+        /// Saves the report shown, with its current parameters, as a custom report; a read-only
+        /// window saves nothing.
+        /// </summary>
+        private void OnSaveReportAsClicked(object sender, RoutedEventArgs e)
+        {
+            var reportWorkspace = WorkspaceViewModel as IReportWorkspaceViewModel;
+            if (reportWorkspace != null && !_isReadOnly)
+            {
+                new ReportSaveAsCustomDialog(reportWorkspace) { Owner = this }.ShowDialog();
+            }
         }
 
         private void OnShowHideColumnsClicked(object sender, RoutedEventArgs e)

@@ -112,8 +112,8 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.FormAppendix
 namespace VALNEVIK.Huxley.Forms.Migration.UI
 {
     /// <summary>
-    /// Moves forms customised in an earlier version into the company file; it tells the user which
-    /// forms of the edition and region it takes.
+    /// The forms migration window: it tells the user that forms customised for the edition and
+    /// region can be moved into the company file; moving them is the host's and is not rebuilt.
     /// </summary>
     public class MigratorWindow : Window
     {
