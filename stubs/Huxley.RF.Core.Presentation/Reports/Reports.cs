@@ -287,7 +287,8 @@ namespace VALNEVIK.Huxley.RF.Reports.Data.ViewModels.FilterViews.Base
         public bool Validate()
         {
             ResetMessage();
-            DateTime? from = GetDate("FROMDATE"), to = GetDate("TODATE");
+            var from = GetDate("FROMDATE");
+            var to = GetDate("TODATE");
             if (from == null || to == null)
             {
                 Message = "Enter both dates of the date range.";
