@@ -20,6 +20,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
                 FormCategory = (int)FormCategories.SalesInvoices,
                 FormSubCategory = (int)FormTemplateType.ItemPlainPaperInvoice
             });
+            new FormDataModelRepository(company).SaveCustomForm(new CustomForm { FormName = "No template", FormCategory = (int)FormCategories.SalesInvoices });
 
             var forms = Host.FormsFactory(company).GetAllFormTemplateDefinitions().ToList();
 
@@ -58,15 +59,23 @@ namespace VALNEVIK.Huxley.RF.Framework.Tests
                 FormCategory = (int)FormCategories.Cheques,
                 FormSubCategory = (int)FormTemplateType.LaserCheque
             });
+            new FormDataModelRepository(company).SaveCustomForm(new CustomForm
+            {
+                FormName = "My receipt",
+                FormCategory = (int)FormCategories.Receipts,
+                FormSubCategory = (int)FormTemplateType.PlainpaperReceipt
+            });
             var pairs = new[]
             {
                 new FormTemplatePair { Category = FormCategories.Cheques, SubCategory = FormSubCategories.BankCheques },
-                new FormTemplatePair { Category = FormCategories.Receipts, SubCategory = FormSubCategories.None }
+                new FormTemplatePair { Category = FormCategories.Receipts, SubCategory = FormSubCategories.None },
+                new FormTemplatePair { Category = FormCategories.MailingLabels, SubCategory = FormSubCategories.None }
             };
 
             var forms = new FormTemplateHelper(company).GetFormTemplateDefinitions(pairs).ToList();
 
             Assert.Equal(1, forms.Count(f => f.Name == "Cheque A"));
+            Assert.Equal(1, forms.Count(f => f.Name == "My receipt"));
             Assert.Contains(forms, f => f.TemplateType == FormTemplateType.PlainpaperReceipt);
         }
 

@@ -50,9 +50,12 @@ namespace VALNEVIK.Huxley.RF.Forms.Presentation
             if (!hasData)
             {
                 runWithNoDataMessageScreen.Visibility = Visibility.Visible;
+                Document = null;
+                formDocViewer.Document = null;
             }
             else if (document != null)
             {
+                runWithNoDataMessageScreen.Visibility = Visibility.Collapsed;
                 // Kept in Document as well so a later call to Show can put the same document back
                 // into the viewer.
                 Document = document;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.RF.API.FormTemplates;
 using VALNEVIK.Huxley.RF.API.Core.Models;
+using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
 using VALNEVIK.Huxley.RF.Data.Models;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
 using VALNEVIK.Huxley.API.Entities;
@@ -48,7 +49,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             pairList.ForEach(item => FillSubCategory(
                 (int?) item.SubCategory,
                 allList,
-                customFormList
+                customFormList.Where(f => f.FormCategory == (int?) item.Category)
                 ));
 
             return allList;
@@ -71,7 +72,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             pairList.ForEach(item => FillSubCategory(
                 (int?) item.SubCategory,
                 allList,
-                customFormList 
+                customFormList.Where(f => f.FormCategory == (int?) item.Category)
             ));
 
             return allList;
@@ -101,10 +102,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
                 return list;
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                // Any failure yields an empty sequence instead of an exception, so callers cannot
-                // tell an error from "no forms".
+                // Any failure is logged and yields an empty sequence instead of an exception.
+                RFLogger.LogError(e);
                 return Enumerable.Empty<FormTemplateDefinition>();
             }
         }
@@ -140,8 +141,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
                 return list;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                RFLogger.LogError(e);
                 return Enumerable.Empty<FormTemplateDefinition>();
             }
         }

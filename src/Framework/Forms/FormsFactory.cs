@@ -208,10 +208,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         {
             var customForms = new List<FormTemplateDefinition>();
             
-            foreach (var entity in new FormDataModelRepository(CompanyDataContext).GetAllCustomFormDefinitions())
+            // A custom-form entity with no subcategory names no template, so it is skipped.
+            foreach (var entity in new FormDataModelRepository(CompanyDataContext).GetAllCustomFormDefinitions().Where(f => f.FormSubCategory.HasValue))
             {
-                // FormSubCategory.Value throws when a custom-form entity has no subcategory; the
-                // caller catches that failure and returns an empty list.
                 customForms.Add(new FormTemplateDefinition((FormTemplateType) entity.FormSubCategory.Value, entity.FormName, entity.Description));
             }
 
@@ -226,9 +225,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// <returns></returns>
         public IEnumerable<FormTemplateDefinition> GetAllFormTemplateDefinitions()
         {            
+            List<FormTemplateDefinition> allForms = null;
             try
             {
-                var allForms = FormTypesUtil
+                allForms = FormTypesUtil
                     .GetAllFormTemplateInfo()
                     .Where(f => FormVisibility.IsVisible(f.FormType))
                     .Select(formTemplate => new FormTemplateDefinition(formTemplate.FormType))
@@ -240,9 +240,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                 
                 return allForms;
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                return Enumerable.Empty<FormTemplateDefinition>();
+                // A failed custom form query leaves the built-in templates already gathered.
+                RFLogger.LogError(e);
+                return allForms ?? Enumerable.Empty<FormTemplateDefinition>();
             }
         }
 
@@ -510,10 +512,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                                                                                                       fParams.Key,
                                                                                                       fParams.Value, customForm,
                                                                                                       CompanyDataContext);
-                                        // This dereferences the view model before the null filter
-                                        // below runs, so a null from the helper throws here rather
-                                        // than being skipped.
-                                        viewModel.SetViewMode(ViewMode.Print);
+                                        // A null from the helper is left for the null filter below
+                                        // to skip.
+                                        viewModel?.SetViewMode(ViewMode.Print);
                                         return viewModel;
                                     })
                             .Where(x => x != null).ToList();
@@ -1184,11 +1185,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             window = new FormRibbonWindow(IsReadOnly);
             ElementHost.EnableModelessKeyboardInterop(window);
 
-            window.Show(workspaceViewModel, showAsDialog);
-
-            // The save handler is attached after Show; with a modal dialog, Show would block until
-            // close, so saves made during the dialog would not raise CustomFormSaved.
+            // The save handler is attached before Show, which blocks until close for a modal
+            // dialog, so saves made during the dialog raise CustomFormSaved too.
             workspaceViewModel.CustomFormSaved += FormWorkspaceViewModelCustomFormSaved;
+
+            window.Show(workspaceViewModel, showAsDialog);
         }
 
         private void FormWorkspaceViewModelCustomFormSaved(object sender, EventArgs e)

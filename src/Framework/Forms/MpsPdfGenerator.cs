@@ -139,9 +139,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             // The count and total come from the precomputed params fields, not from the rows
             // rendered above.
             totalRow.Cells.Add(new TableCell(new Paragraph(new Run("Total Payment(s) (" + importAssistParams.PaymentProcessedCount.ToString() + ")"))));
-            // The label spans 4 columns and the amount takes the next one. 4 + 1 = 5 puts the
-            // amount in column index 4, not under the Amount header in the last column.
-            totalRow.Cells[0].ColumnSpan = 4;
+            // The label spans 5 columns, so the amount lands under the Amount header in the last
+            // column.
+            totalRow.Cells[0].ColumnSpan = 5;
             totalRow.Cells.Add(new TableCell(new Paragraph(new Run(importAssistParams.PaymentProcessedTotalAmount.ToString("c")))));
             // Cells[1] is the amount cell, since the spanned label counts as a single cell.
             totalRow.Cells[1].TextAlignment = TextAlignment.Right;
@@ -187,8 +187,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
         
         /// <summary>
-        /// Six columns are created, but each data row fills five cells. Column 0 keeps its default
-        /// width.
+        /// Six columns are created so the underline spans the table, but each data row fills five
+        /// cells, at the header's widths; column 5 keeps its default width.
         /// </summary>
         public static System.Windows.Documents.Table InitializeProcessedWithWarningsTable(API.Core.ViewModels.ImportAssistPaymentParams importAssistParams)
         {
@@ -198,11 +198,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             {
                 fTable.Columns.Add(new TableColumn());
             }
+            fTable.Columns[0].Width = new GridLength(100);
             fTable.Columns[1].Width = new GridLength(100);
-            fTable.Columns[2].Width = new GridLength(100);
-            fTable.Columns[3].Width = new GridLength(300);
-            fTable.Columns[4].Width = new GridLength(200); ;
-            fTable.Columns[5].Width = new GridLength(100);
+            fTable.Columns[2].Width = new GridLength(200);
+            fTable.Columns[3].Width = new GridLength(200);
+            fTable.Columns[4].Width = new GridLength(100);
             fTable.RowGroups.Add(new TableRowGroup());
 
             int count = 0;
@@ -232,8 +232,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
             TableRow totalRow = new TableRow();
             totalRow.Cells.Add(new TableCell(new Paragraph(new Run("Total Payments (" + importAssistParams.PaymentProcessedWaringsCount.ToString() + ")"))));
-            // Label spans 3 columns, so the total lands in the fourth position.
-            totalRow.Cells[0].ColumnSpan = 3;
+            // Label spans 4 columns, so the total lands under Amount in the fifth position.
+            totalRow.Cells[0].ColumnSpan = 4;
             totalRow.Cells.Add(new TableCell(new Paragraph(new Run(importAssistParams.PaymentProcessedWaringsTotalAmount.ToString("c")))));
             totalRow.Cells[1].TextAlignment = TextAlignment.Right;
             fTable.RowGroups[0].Rows.Add(totalRow);
@@ -323,8 +323,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
             TableRow totalRow = new TableRow();
             totalRow.Cells.Add(new TableCell(new Paragraph(new Run("Total Payment(s) (" + importAssistParams.PaymentNotProcessedCount.ToString() + ")"))));
-            // Label spans 4 columns, with the total in the fifth position.
-            totalRow.Cells[0].ColumnSpan = 4;
+            // Label spans 5 columns, with the total under Amount in the sixth position.
+            totalRow.Cells[0].ColumnSpan = 5;
             totalRow.Cells.Add(new TableCell(new Paragraph(new Run(importAssistParams.PaymentNotProcessedTotalAmount.ToString("c")))));
             totalRow.Cells[1].TextAlignment = TextAlignment.Right;
             fTable.RowGroups[0].Rows.Add(totalRow);
@@ -361,15 +361,15 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             this.m_PageSize = pageSize;
             this.m_Margin = margin;
             // Adds 200 to the top margin to leave room for the header block. With the values
-            // passed in, 140 becomes 340. Only m_Margin gets the extra 200; the PageSize line
-            // below still reads the unchanged margin argument.
+            // passed in, 140 becomes 340. Only m_Margin gets the extra 200; the margin argument
+            // stays the bottom margin.
             this.m_Margin.Height = margin.Height + 200;
             this.m_Paginator = paginator;
             this._formsParams = formsParams;
-            // Sets the inner paginator's page size from the constructor argument, not from
-            // m_Margin. For 900x1056 with margin 60x140, this gives 900-120 by 1056+280 = 780 by
-            // 1336.
-            this.m_Paginator.PageSize = new Size(this.m_PageSize.Width - margin.Width * 2, this.m_PageSize.Height + margin.Height * 2);
+            // The inner page is what is left inside the margins, the enlarged top one and the
+            // bottom one. For 900x1056 with margin 60x140, this gives 900-120 by 1056-340-140 =
+            // 780 by 576.
+            this.m_Paginator.PageSize = new Size(this.m_PageSize.Width - margin.Width * 2, this.m_PageSize.Height - this.m_Margin.Height - margin.Height);
         }
 
         /// <summary>

@@ -59,8 +59,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             }
         }
         /// <summary>
-        /// Wiring happens on Loaded, after the template is applied. Each Loaded adds another
-        /// handler, so reloading the control can forward each selection more than once.
+        /// Wiring happens on Loaded, after the template is applied. The handler is removed before
+        /// it is added, so reloading the control forwards each selection once.
         /// </summary>
         private void OnUcFormDescriptionLoaded(Object sender, RoutedEventArgs e)
         {
@@ -72,6 +72,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                 if (selectionTree != null)
                 {
                     uc._selectionTreeContainer.Content = selectionTree;
+                    selectionTree.FormSelected -= uc.OnFormSelected;
                     selectionTree.FormSelected += uc.OnFormSelected;
                 }
             }

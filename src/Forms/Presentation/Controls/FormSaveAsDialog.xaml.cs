@@ -40,8 +40,15 @@ namespace VALNEVIK.Huxley.RF.Forms.Presentation.Controls
             if (FormWorksapceViewModel != null)
             {
                 // This setter throws when the custom name is null or empty or holds an invalid
-                // character, so the constructor can fail with such a workspace.
-                FormSaveInfo.FormName = FormWorksapceViewModel.CustomName;
+                // character; the name is kept all the same and Save stays disabled until the user
+                // corrects it.
+                try
+                {
+                    FormSaveInfo.FormName = FormWorksapceViewModel.CustomName;
+                }
+                catch (ApplicationException)
+                {
+                }
                 var desc = FormWorksapceViewModel.CustomDescription;
                 // A blank custom description falls back to the workspace's plain Description.
                 if (desc.IsBlank())

@@ -48,9 +48,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms.FormSelection
 
                     var defaultFormType = CompanyDefaultForms.GetCompanyDefaultFormTypeByFormCategories(
                         myFormDefinition.TemplateInfo.Category, myFormDefinition.TemplateInfo.SubCategory);
-                    // Links to company default forms, user default properties and customer
-                    // last-printed form names are cleared only when a company default type exists
-                    // for this category.
+                    // Links to company default forms and user default properties are cleared only
+                    // when a company default type exists for this category; customer last-printed
+                    // form names are cleared for every deleted form.
                     if (defaultFormType.HasValue) //company default forms exist
                     {
                         var defaultFormName = CompanyDefaultForms.GetCompanyDefaultFormNameByType(defaultFormType.Value);
@@ -61,10 +61,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms.FormSelection
                         repository.CheckAndDeleteUserPropertyDefaultForms(
                             myFormDefinition.TemplateInfo.SubCategory.ToString(), myFormDefinition.Name);
 
-                        //Also need to check if the custom form is linked to any CustomerSellingDetails.LastInvoiceFormName or CustomerSellingDetails.LastStatementFormName
-                        repository.CheckAndResetCustomerSellingDetailsPrintedForms(myFormDefinition.Name);
-
                     }
+
+                    //Also need to check if the custom form is linked to any CustomerSellingDetails.LastInvoiceFormName or CustomerSellingDetails.LastStatementFormName
+                    repository.CheckAndResetCustomerSellingDetailsPrintedForms(myFormDefinition.Name);
                     // The list is reloaded so the deleted form disappears from it.
                     if (Window.GetWindow(this) is FormSelectionWindow window)
                     {

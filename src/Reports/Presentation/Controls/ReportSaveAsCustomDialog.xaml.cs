@@ -51,7 +51,15 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
 
             if (reportWVM != null)
             {
-                SaveAsInfo.ReportName = reportWVM.CustomName;
+                // A rejected name throws from the setter but is kept, and Save stays disabled
+                // until the user corrects it.
+                try
+                {
+                    SaveAsInfo.ReportName = reportWVM.CustomName;
+                }
+                catch (ApplicationException)
+                {
+                }
                 SaveAsInfo.ReportDescription = reportWVM.CustomDescription;
             }
         }

@@ -30,7 +30,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
                 // The value is stored before validation, so IsValid re-checks the rejected text
                 // and keeps Save disabled.
                 _reportName = value;
-                if (string.IsNullOrEmpty(value))
+                if (string.IsNullOrWhiteSpace(value))
                 {
                     throw new ApplicationException("Report name is mandatory.");
                 }
@@ -50,13 +50,13 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
         public string ReportDescription { get; set; }
 
         /// <summary>
-        /// False for a null or empty name, or for a name containing any character in InvalidChars.
+        /// False for a null or blank name, or for a name containing any character in InvalidChars.
         /// </summary>
         public bool IsValid
         {
             get
             {
-                bool valid = !string.IsNullOrEmpty(ReportName);
+                bool valid = !string.IsNullOrWhiteSpace(ReportName);
                 if (valid)
                 {
                     valid = IsReportNameValid;
