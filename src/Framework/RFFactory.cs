@@ -207,8 +207,8 @@ namespace VALNEVIK.Huxley.RF.Framework
 	    {
 		    try
 		    {
-				// AllWindows is evaluated on the UI dispatcher; each Hide or Show is then
-				// marshalled to the window's own dispatcher if needed.
+				// AllWindows is evaluated on the UI dispatcher; each IsVisible read, Hide or Show is
+				// then marshalled to the window's own dispatcher if needed.
 				foreach (var window in VisibleWindows)
                 {
                     if (window.CheckAccess())
@@ -268,14 +268,14 @@ namespace VALNEVIK.Huxley.RF.Framework
 			CurrentWindows.Concat(ApplicationWindows));
 
 		/// <summary>
-		/// Get all currently shown windows
+		/// Get all currently shown windows; IsVisible is read on each window's own dispatcher
 		/// </summary>
-		private static IEnumerable<Window> VisibleWindows => AllWindows.Where(w => w.IsVisible);
+		private static IEnumerable<Window> VisibleWindows => AllWindows.Where(w => w.Dispatcher.Invoke(() => w.IsVisible));
 
 		/// <summary>
 		/// Get all Hidden windows
 		/// </summary>
-		private static IEnumerable<Window> HiddenWindows => AllWindows.Where(w => !w.IsVisible);
+		private static IEnumerable<Window> HiddenWindows => AllWindows.Where(w => !w.Dispatcher.Invoke(() => w.IsVisible));
 
 		/// <summary>
 		///  Returns the number of open windows without including terminal's mainwindow

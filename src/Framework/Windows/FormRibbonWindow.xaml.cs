@@ -267,7 +267,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
 			var view = formWorkspaceViewModel.View as ChequeViewBase;
 			if (view != null)
 			{
-				// This subscription is never removed, and loading again adds the handler again.
+				// Unsubscribing first keeps a repeated load from attaching the handler twice.
+				view.ChequeLayoutChanged -= OnChequeViewLayoutChanged;
 				view.ChequeLayoutChanged += OnChequeViewLayoutChanged;
 			}
 		}

@@ -54,10 +54,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
             btnbsPrint.Click += OnPrintClicked;
             rbtnPrint.Click += OnPrintClicked;
 
-            // Take the top and height from the primary screen's working area so the window fills
-            // it vertically, whatever the XAML sizes say.
-            Top = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Top;
-            Height = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
+            // Take the top and height from the primary screen's working area, in device-independent
+            // units, so the window fills it vertically, whatever the XAML sizes say.
+            Top = SystemParameters.WorkArea.Top;
+            Height = SystemParameters.WorkArea.Height;
         }
 
         /// <summary>
@@ -163,9 +163,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
                 return;
             }
 
-            // SurfaceGrids[0] is the report view and SurfaceGrids[1] is the print view, matching
-            // the order in which LoadWorkspace adds them. Both indexes must exist before any tab
-            // switch.
+            // SurfaceGrids[0] is the report view and the last one, SurfaceGrids[1], is the print
+            // view, matching the order in which LoadWorkspace adds them; a report view that is no
+            // surface grid leaves the print view alone at index 0.
             if (tabFilters.IsSelected)
             {
                 // only if we are in the print from the ribbon tabs. This can occur if massively resizing whilst the preview is shown and then clicking
@@ -179,7 +179,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
                 }
 
                 // This triggers any OnSurfaceGridIsActiveSurfaceChanged in data grid.
-                ViewContainer.SurfaceGrids[1].IsActiveSurface = true;
+                ViewContainer.SurfaceGrids.Last().IsActiveSurface = true;
 
                 _lastTab = tabFilters;
             }
@@ -194,7 +194,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
                     WorkspaceViewModel.ShowPreview();
                 }
 
-                ViewContainer.SurfaceGrids[1].IsActiveSurface = true;
+                ViewContainer.SurfaceGrids.Last().IsActiveSurface = true;
                 _lastTab = tabPreview;
             }
             else if (tabInsertModify.IsSelected)
@@ -377,7 +377,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
             }
 
             // The print view is always appended after the report view. SyncTabs relies on this
-            // order, which puts the print view at index 1.
+            // order, which puts the print view last, at index 1.
             ViewContainer.SurfaceGrids.Add(reportWorkspace.PrintView as RFSurfaceGrid);
 
             // Non-table views report no load progress here, so completion is signalled at idle
@@ -410,7 +410,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
                 {
                     // We can only show the preview once we have one row and at least two columns, thus this needs to be called here
                     WorkspaceViewModel.ShowPreview();
-                    ViewContainer.SurfaceGrids[1].IsActiveSurface = true;
+                    ViewContainer.SurfaceGrids.Last().IsActiveSurface = true;
                     loadingScreen.Visibility = Visibility.Collapsed;
                 }
             }));
@@ -489,7 +489,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
                 {
                     // This surface grid is only a placeholder so that the resize of the ribbon window renders the tabs
                     reportRibbon.SelectedItem = tabFilters;
-                    ViewContainer.SurfaceGrids[1].IsActiveSurface = true;
+                    ViewContainer.SurfaceGrids.Last().IsActiveSurface = true;
                 }));
 
                 // The flag is set only once a completed load has shown the preview, and the idle
