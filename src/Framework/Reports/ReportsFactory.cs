@@ -199,6 +199,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                 //Might not have sufficient authority to create the directory
                 RFLogger.LogError("Failed to Create Local Machine Reports Directory", ioe);
             }
+            catch (UnauthorizedAccessException uae)
+            {
+                RFLogger.LogError("Failed to Create Local Machine Reports Directory", uae);
+            }
             catch (RFException rfex)
             {
                 RFLogger.LogError(rfex);
@@ -374,11 +378,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
             catch (Exception ex)
             {
                 // Decorator aborts are only logged, with no message box and errMsg left null. When
-                // the abort is the exception itself and not its inner exception, the inner
-                // exception logged may be null.
+                // the abort is the exception itself and has no inner exception, it is logged.
                 if (ex is DecoratorAbortException || ex.InnerException is DecoratorAbortException)
                 {
-                    RFLogger.LogError(ex.InnerException);
+                    RFLogger.LogError(ex.InnerException ?? ex);
                 }
                 else
                 {
@@ -959,12 +962,13 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                     // create backup of template parameters
                     var batchParms = (RFDataParameterCollection)batchParmsTemplate.Clone();
                     var itemresult = new BatchItemResult(line) { StartTime = DateUtility.NowForClient() };
+                    IReportWorkspaceViewModel workspaceViewModel = null;
                     try
                     {
                         string errMsg = null;
                         bool isSuccessful;
 
-                        var workspaceViewModel = GetWorkspaceViewModel(line.ReportType, batchParms);
+                        workspaceViewModel = GetWorkspaceViewModel(line.ReportType, batchParms);
                         isSuccessful = workspaceViewModel != null;
                         if (!isSuccessful)
                         {
@@ -1045,6 +1049,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                     finally
                     {
                         itemresult.EndTime = DateUtility.NowForClient();
+                        workspaceViewModel?.Dispose();
                     }
                     results.Add(itemresult);
                 }

@@ -94,10 +94,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
         public ICustomReport CustomReportFileInfo { get; set; }
 
         /// <summary>
-        /// Each read builds a new BrowserUtility, so the instance handed to RunOnlineReport is
-        /// never the one disposed in CleanObjects.
+        /// One BrowserUtility per control: the instance handed to RunOnlineReport is the one
+        /// disposed in CleanObjects.
         /// </summary>
-        Utilities.IBrowserUtility _browserUtility => new BrowserUtility();
+        readonly Utilities.IBrowserUtility _browserUtility = new BrowserUtility();
 
         public UcReportDescription(API.Reports.ViewModels.IReportPreFiltersView reportPreFiltersView,
                                    IRibbonControl dateRangeView,
@@ -312,6 +312,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
             if (ReportFactory != null && e.CustomReportFileInfo != null)
             {
                 this.CustomReportFileInfo = e.CustomReportFileInfo;
+                // The standard report chosen before would take priority over the custom one.
+                SelectedReportType = Enums.ReportTypes.NoReport;
                 txtReportTitle.Text = CustomReportFileInfo.ReportName;
                 txtReportDescription.Text = CustomReportFileInfo.Description;
                 btnDisplay.IsEnabled = true;
@@ -340,7 +342,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
             if (ReportFactory != null)
             {
                 // A standard report type takes priority over a stored custom report, because
-                // CustomReportFileInfo is not cleared when a standard report is chosen.
+                // CustomReportFileInfo is not cleared when a standard report is chosen; choosing a
+                // custom report clears the standard type.
                 if (SelectedReportType != Enums.ReportTypes.NoReport)
                 {
                     reportWorkspace = ReportFactory.GetWorkspaceViewModel(SelectedReportType, null);

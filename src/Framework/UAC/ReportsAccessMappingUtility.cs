@@ -113,11 +113,12 @@ namespace VALNEVIK.Huxley.RF.Framework.UAC
             var configFileNameWithNamespace = string.Format("{0}.ReportsAccessMappings.xml", typeof(ReportsAccessMappingUtility).Namespace);
             // The resource name is the namespace plus the file name, so the XML must be embedded
             // in this folder of the assembly for the lookup to match.
-            var resourceStream = typeof(ReportsAccessMappingUtility).Assembly.GetManifestResourceStream(configFileNameWithNamespace);
-    
-            // A resource that fails to deserialize throws from the static constructor, which makes
-            // every later use of this class fail.
-            return resourceStream == null ? null : serializer.Deserialize(resourceStream) as ReportGroupMappings;
+            using (var resourceStream = typeof(ReportsAccessMappingUtility).Assembly.GetManifestResourceStream(configFileNameWithNamespace))
+            {
+                // A resource that fails to deserialize throws from the static constructor, which
+                // makes every later use of this class fail.
+                return resourceStream == null ? null : serializer.Deserialize(resourceStream) as ReportGroupMappings;
+            }
         }
     }
 

@@ -45,8 +45,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection
         protected override void OnChecked(RoutedEventArgs e)
         {
             base.OnChecked(e);
-            // Checking through input or binding raises the selection without running the report.
-            Select(false);
+            // Checking through input or binding raises the selection without running the report;
+            // Select's own check of this button has raised it already.
+            if (CurrentlyChecked != this)
+                Select(false);
         }
 
         #region Interface overrides
@@ -69,10 +71,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection
                 parentControl.RaiseReportSelectedEvent(ReportType, runReport, this.Content);
                 parentControl.SelectedReport = this;
             }
-            // Setting IsChecked calls OnChecked again, which calls Select a second time if the
-            // button was not yet checked.
-            IsChecked = true;
+            // Recorded before IsChecked is set, so the OnChecked that follows does not select again.
             CurrentlyChecked = this;
+            IsChecked = true;
         }
         #endregion Interface overrides
 

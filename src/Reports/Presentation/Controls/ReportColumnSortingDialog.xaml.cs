@@ -186,12 +186,18 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
 
             Type dataModelType = ReportView.DataViewModel.DataModelType;
             // Models implementing IRFSortingEx also offer every property marked SortableField,
-            // even without a grid column; a blank Description falls back to the property name.
+            // even without a grid column, once; a blank Description falls back to the property
+            // name.
             if (dataModelType.GetInterface(typeof(IRFSortingEx).FullName) != null)
             {
                 Dictionary<PropertyInfo, SortableFieldAttribute> propertyWithSortable = dataModelType.GetPropertiesWithSpecificAttribute<SortableFieldAttribute>();
                 foreach (PropertyInfo prop in propertyWithSortable.Keys)
                 {
+                    if (columnNames.Contains(prop.Name))
+                    {
+                        continue;
+                    }
+
                     SortableFieldAttribute att = propertyWithSortable[prop];
 
                     ColumnEntry entry = new ColumnEntry() { ColumnText = (String.IsNullOrEmpty(att.Description) ? prop.Name : att.Description), ColumnPropName = prop.Name };
@@ -220,7 +226,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
                     // and adding gives 3.
                     maxIndex = icSortLevels.Items.OfType<ReportColumnSortItem>().Select(s => s.Index).Max();
                 }
-                if (icSortLevels.Items.Count <= allColumnsCount)
+                if (icSortLevels.Items.Count < allColumnsCount)
                 {
                     icSortLevels.Items.Add(CreateSortLevelItem(maxIndex + 1));
                 }

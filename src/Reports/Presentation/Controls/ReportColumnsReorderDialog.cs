@@ -233,11 +233,11 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
                 {
                     if(towardRight)
                     {
-                        rightCol = colInBetween.Last();
+                        rightCol = colInBetween.First();
                     }
                     else
                     {
-                        leftCol = colInBetween.First();
+                        leftCol = colInBetween.Last();
                     }
                 }
             }

@@ -36,6 +36,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection.PurchasesGroup
         {
             base.OnInitialized(e);
 
+            if (DesignerProperties.GetIsInDesignMode(this))
+            {
+                return;
+            }
+
             var reportName = VALNEVIK.Huxley.RF.Resources.Utilities.RFLocalisationUtil.GetRFLocalisedText("Report_PayablesSummaryWithTax_Name");
 
             if (!string.IsNullOrEmpty(reportName))
