@@ -60,11 +60,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms.FormSelection
                         //Also need to check if the custom form is linked to a user property for a default form
                         repository.CheckAndDeleteUserPropertyDefaultForms(
                             myFormDefinition.TemplateInfo.SubCategory.ToString(), myFormDefinition.Name);
-
                     }
 
                     //Also need to check if the custom form is linked to any CustomerSellingDetails.LastInvoiceFormName or CustomerSellingDetails.LastStatementFormName
                     repository.CheckAndResetCustomerSellingDetailsPrintedForms(myFormDefinition.Name);
+
                     // The list is reloaded so the deleted form disappears from it.
                     if (Window.GetWindow(this) is FormSelectionWindow window)
                     {
