@@ -9,7 +9,6 @@ using System.Windows.Markup;
 using System.Windows.Threading;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.RF.API.Core.Exceptions;
-using VALNEVIK.Huxley.RF.API.Core.Models;
 using VALNEVIK.Huxley.RF.Core.Presentation.Services;
 using VALNEVIK.Huxley.RF.Core.Presentation.Utils;
 using VALNEVIK.Huxley.RF.Data.Models.DataModelsService;
@@ -93,7 +92,7 @@ namespace VALNEVIK.Huxley.RF.Framework
 			// handler may dispose that context after an abort.
 			var dataContext = new RFCompanyDataContext(RFApplicationService.UIViewPresenter);
 			dataContext.DecoratorFault += OnCompanyDataContextDecoratorFault;
-			return new ReportsFactory((IRFCompanyDataContext)dataContext);
+			return new ReportsFactory(dataContext);
 		}
 
 		/// <summary>
