@@ -19,7 +19,7 @@ namespace VALNEVIK.Huxley.RF.Framework.UI
 
         public ProgressWindowHelper()
         {
-            var closeHandled = new ManualResetEventSlim();
+            var closeHandlerAttached = new ManualResetEventSlim();
             _progressWindowThread = new Thread(new ThreadStart(() =>
             {
                 var progressWin = new ProgressWindow();
@@ -32,7 +32,7 @@ namespace VALNEVIK.Huxley.RF.Framework.UI
 
                 progressWin.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                 { progressWin.ShowDialog(); }));
-                closeHandled.Set();
+                closeHandlerAttached.Set();
 
                 // Blocks this thread in the message loop until the dispatcher is shut down.
                 Dispatcher.Run();
@@ -42,7 +42,7 @@ namespace VALNEVIK.Huxley.RF.Framework.UI
             _progressWindowThread.SetApartmentState(ApartmentState.STA);
             _progressWindowThread.Start();
             // A close asked for as soon as this returns must find the handler in place.
-            closeHandled.Wait();
+            closeHandlerAttached.Wait();
         }
 
         void OnDispatcherOperationCompleted(object sender, EventArgs e)
