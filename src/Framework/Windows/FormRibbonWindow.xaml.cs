@@ -294,7 +294,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
 				galleryPageSize.Items.Clear();
 				foreach (var pageMediaSize in pageSizes)
 				{
-					var m = new HeaderedContentControl
+					var friendlyName = new HeaderedContentControl
 					{
 						FontWeight = FontWeights.Bold,
 						Margin = new Thickness(10, 0, 0, 0),
@@ -302,13 +302,13 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
 					};
 
 					if (pageMediaSize.PageMediaSizeName != PageMediaSizeName.Unknown)
-						m.Content = new TextBlock
+						friendlyName.Content = new TextBlock
 						{
 							FontWeight = FontWeights.Normal,
 							Text = string.Format("{0} cm x {1} cm  ", pageMediaSize.Width.ToCm(), pageMediaSize.Height.ToCm()),
 						};
 
-					var item = new RFRibbonMenuButtonGalleryItem { Content = m };
+					var item = new RFRibbonMenuButtonGalleryItem { Content = friendlyName };
 
 					// Add ImageSource
 					var imageSource = new BitmapImage();
