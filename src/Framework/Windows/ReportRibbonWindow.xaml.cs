@@ -563,7 +563,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
             {
                 // Key tips are numbered from 1 in list order. Unknown sizes also use up a number
                 // even though they are hidden.
-                int magicNumber = 1; //1 + last count of printer tray items
+                int index = 1; //1 + last count of printer tray items
                 galleryPageSize.Items.Clear();
                 foreach (PageMediaSize size in pageSizes)
                 {
@@ -607,12 +607,12 @@ namespace VALNEVIK.Huxley.RF.Framework.Windows
                     // The gallery item carries the PageMediaSize itself as its parameter.
                     btn.Parameter = size;
 
-                    btn.SetValue(RibbonGalleryItem.KeyTipProperty, magicNumber.ToString(CultureInfo.InvariantCulture));
-                    magicNumber++;
+                    btn.SetValue(RibbonGalleryItem.KeyTipProperty, index.ToString(CultureInfo.InvariantCulture));
+                    index++;
 
                     if (size.PageMediaSizeName == PageMediaSizeName.Unknown)
                     {
-                        ((UIElement)btn).Visibility = Visibility.Collapsed;
+                        btn.Visibility = Visibility.Collapsed;
                     }
                     
                     galleryPageSize.Items.Add(btn);
