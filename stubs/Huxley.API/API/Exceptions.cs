@@ -13,10 +13,7 @@ namespace VALNEVIK.Huxley.API
         {
         }
     }
-}
 
-namespace VALNEVIK.Huxley.API
-{
     /// <summary>
     /// A check before printing or saving failed; the user has been told why.
     /// </summary>

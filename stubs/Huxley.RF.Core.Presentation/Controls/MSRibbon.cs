@@ -92,10 +92,7 @@ namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
             set { SetValue(ValueProperty, value); }
         }
     }
-}
 
-namespace VALNEVIK.Huxley.RF.Core.Presentation.Controls.MSRibbon
-{
     public class RFRibbonMenuButton : Microsoft.Windows.Controls.Ribbon.RibbonMenuButton
     {
     }
