@@ -528,11 +528,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                         // First() throws when no view model was built, for example when the data
                         // service returned no models; the exception is caught below and reported
                         // as an unsuccessful print.
-                        var firstVM = workspaceViewModels.First().View as FormView;
+                        var firstView = workspaceViewModels.First().View as FormView;
                         // A grid view with more than one row or column, such as a label sheet,
                         // lays every record out in one shared document, so it is printed as a
                         // single job instead of one job per record.
-                        if (firstVM != null && (firstVM.Rows > 1 || firstVM.Columns > 1))
+                        if (firstView != null && (firstView.Rows > 1 || firstView.Columns > 1))
                         {
                             var printDoc = FormWorkspaceViewModel<IFormView, IFormDataViewModel>.GetPrintViewDocument(copyCounts,
                                                                                                                        workspaceViewModels);
@@ -623,14 +623,14 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             // RecordId is not among the inputs are dropped.
             foreach (var id in invoiceIds.Distinct())
             {
-                var params1 = formModels.Keys.Where(k => k.RecordId == id);
-                foreach (var rfDataParameterCollection in params1)
+                var matchingKeys = formModels.Keys.Where(k => k.RecordId == id);
+                foreach (var rfDataParameterCollection in matchingKeys)
                 {
-                    object obj;
+                    object formModel;
                     // Each key is looked up once per distinct id, so the cost is ids × keys; for
                     // 200 invoices that is 40,000 key comparisons.
-                    if (formModels.TryGetValue(rfDataParameterCollection, out obj))
-                        resultModels.Add(rfDataParameterCollection, obj);
+                    if (formModels.TryGetValue(rfDataParameterCollection, out formModel))
+                        resultModels.Add(rfDataParameterCollection, formModel);
                 }
             }
 
@@ -1082,10 +1082,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             if (FormSelectionControl == null || !FormSelectionControl.IsLoaded)
             {
                 FormSelectionControl = new FormSelectionUserControl(this);
-                var control = container as ContainerControl;
-                if (control != null)
+                var containerControl = container as ContainerControl;
+                if (containerControl != null)
                 {     
-                    var containerControl = control;
                     // The WinForms container is sized to the WPF control's design size;
                     // Convert.ToInt32 rounds that size and throws on NaN, which a WPF control
                     // reports when no explicit size is set.
