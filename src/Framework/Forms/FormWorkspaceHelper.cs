@@ -49,19 +49,19 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             Dictionary<FormDataParams, object> models = new Dictionary<FormDataParams, object>();
             // Reuses the caller's list when it already is one, to avoid a copy. The caller's list
             // is never changed here, because the batches are separate lists.
-            List<FormDataParams> enumerable = formsParams as List<FormDataParams> ?? formsParams.ToList();
+            List<FormDataParams> paramsList = formsParams as List<FormDataParams> ?? formsParams.ToList();
             // A null type means the template type has no mapping below. For that case the method
             // returns an empty dictionary rather than throwing.
-            Type t = GetFormWorkspaceViewModelType(formDefinition);
-            if (t != null)
+            Type viewModelType = GetFormWorkspaceViewModelType(formDefinition);
+            if (viewModelType != null)
             {
-                if (t.BaseType != null)
+                if (viewModelType.BaseType != null)
                 {
                     // The data provider type is read from the second generic argument of the
                     // workspace view model's immediate base class. A view model that derives
                     // through an extra non-generic layer, or whose base has fewer than two generic
                     // arguments, produces no provider, and the method returns an empty dictionary.
-                    var genericArgs = t.BaseType.GetGenericArguments();
+                    var genericArgs = viewModelType.BaseType.GetGenericArguments();
                     if(genericArgs.Length > 1)
                     {
                         var providerType = genericArgs[1];
@@ -72,7 +72,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                         if (Activator.CreateInstance(providerType, null) is IFormDataProvider provider)
                         {
                             provider.Context = context;
-                            GetDataModelByBatches(models, enumerable, provider, numOfFormsPerBatch);
+                            GetDataModelByBatches(models, paramsList, provider, numOfFormsPerBatch);
                         }
                     }
                 }
@@ -88,14 +88,14 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// built by SplitInto, so removing params from them never changes the caller's list.
         /// </summary>
         internal static void GetDataModelByBatches(Dictionary<FormDataParams, object> modelsDictionary, 
-                                                    List<FormDataParams> enumerable,
+                                                    List<FormDataParams> paramsList,
                                                     IFormDataProvider provider,
                                                     int batchSize)
         {
 
             // With batchSize 10 and 23 params this yields three batches of 10, 10 and 3. An empty
             // list yields no batches, so the provider is never called.
-            List<List<FormDataParams>> batches = SplitInto(enumerable, batchSize);
+            List<List<FormDataParams>> batches = SplitInto(paramsList, batchSize);
             foreach (var batch in batches)
             {
                 var eachResult = provider.GetDataModels(batch);
@@ -657,8 +657,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             if (rfWorkspaceLoader.WorkspaceViewModel != null)
             {
                 var vmType = rfWorkspaceLoader.WorkspaceViewModel.GetType();
-                IFormWorkspaceViewModel instanceForm = Activator.CreateInstance(vmType, dataParams) as IFormWorkspaceViewModel;
-                return instanceForm;
+                return Activator.CreateInstance(vmType, dataParams) as IFormWorkspaceViewModel;
             }
             return null;
         }
