@@ -64,16 +64,15 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// </summary>
         private void OnUcFormDescriptionLoaded(Object sender, RoutedEventArgs e)
         {
-            UcFormDescription uc = this;
-            if (uc._selectionTreeContainer != null)
+            if (this._selectionTreeContainer != null)
             {
                 // Only a FormSelectionTree is hosted; any other element set here is ignored.
                 var selectionTree = this.SelectionTreeControl as FormSelection.FormSelectionTree;
                 if (selectionTree != null)
                 {
-                    uc._selectionTreeContainer.Content = selectionTree;
-                    selectionTree.FormSelected -= uc.OnFormSelected;
-                    selectionTree.FormSelected += uc.OnFormSelected;
+                    this._selectionTreeContainer.Content = selectionTree;
+                    selectionTree.FormSelected -= this.OnFormSelected;
+                    selectionTree.FormSelected += this.OnFormSelected;
                 }
             }
         }
