@@ -205,11 +205,11 @@ namespace VALNEVIK.Huxley.RF.Forms.Presentation
 						// The existing items are cleared one by one from the front before the list
 						// is rebuilt, so a cheque layout change does not leave duplicate table
 						// entries.
-						var x = btnInsertTable.Items.Count;
-						while (x > 0)
+						var itemCount = btnInsertTable.Items.Count;
+						while (itemCount > 0)
 						{
 							btnInsertTable.Items.RemoveAt(0);
-							x = btnInsertTable.Items.Count;
+							itemCount = btnInsertTable.Items.Count;
 						}
 
 						foreach (var dataTable in dataTables)
@@ -265,7 +265,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Presentation
 			fWorkspace.CustomFormSaved -= OnCustomFormSaved;
 			fWorkspace.CustomFormSaved += OnCustomFormSaved;
 
-			((RFViewBase)(object)fWorkspace.View).OwnerAppWindow = this;
+			((RFViewBase)fWorkspace.View).OwnerAppWindow = this;
 			SetWindowTitle();
 
 			// The order of these two adds fixes the surface grid indexes that SyncTabs relies on:
@@ -445,8 +445,7 @@ namespace VALNEVIK.Huxley.RF.Forms.Presentation
 				reportName = formTemplateInfo.FormTemplateDisplayName;
 			}
 
-			var isItASystemReport = FormTypesUtil.GetAllFormTemplateInfo().Any(f => f.Category == formTemplateInfo.Category && f.SubCategory == formTemplateInfo.SubCategory && string.Compare(f.FormTemplateDisplayName, reportName, StringComparison.OrdinalIgnoreCase) == 0);
-			return isItASystemReport;
+			return FormTypesUtil.GetAllFormTemplateInfo().Any(f => f.Category == formTemplateInfo.Category && f.SubCategory == formTemplateInfo.SubCategory && string.Compare(f.FormTemplateDisplayName, reportName, StringComparison.OrdinalIgnoreCase) == 0);
 		}
 		
 		private void SetWindowTitle()
