@@ -18,9 +18,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
         /// Factory must be set before InitializeComponent, because OnInitialized builds the
         /// selection control from it.
         /// </summary>
-        internal FormSelectionWindow(FormsFactory reportsFactory)
+        internal FormSelectionWindow(FormsFactory formsFactory)
         {
-            Factory = reportsFactory;
+            Factory = formsFactory;
             InitializeComponent();
             Left = 0;
             this.Top = 0;
