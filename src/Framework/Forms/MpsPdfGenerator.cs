@@ -397,7 +397,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
             var page = m_Paginator.GetPage(pageNumber);
             ContainerVisual newpage = new ContainerVisual();
             // Pixels-per-dip keeps FormattedText glyph sizing consistent with the display scale.
-            double dpi = VisualTreeHelper.GetDpi(newpage).PixelsPerDip;
+            double pixelsPerDip = VisualTreeHelper.GetDpi(newpage).PixelsPerDip;
             DrawingVisual dvH = new DrawingVisual();
 
             using (DrawingContext dct = dvH.RenderOpen())
@@ -409,12 +409,12 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
 
                 // pageNumber is zero-based, so the first page shows "Page 1".
                 var headerText = new FormattedText("Page " + (pageNumber + 1).ToString(), System.Globalization.CultureInfo.CurrentCulture,
-                            FlowDirection.LeftToRight, m_Typeface, 14, Brushes.Black, dpi);
+                            FlowDirection.LeftToRight, m_Typeface, 14, Brushes.Black, pixelsPerDip);
                 headerText.SetFontWeight(System.Windows.FontWeights.Bold);
                 dct.DrawText(headerText, new Point(750, -100));
 
                 var mpsTextHeader1 = new FormattedText(_formsParams.PaymentCompanyName, System.Globalization.CultureInfo.CurrentCulture,
-                           FlowDirection.LeftToRight, new Typeface("Arial"), 30, Brushes.Black, dpi);
+                           FlowDirection.LeftToRight, new Typeface("Arial"), 30, Brushes.Black, pixelsPerDip);
                 mpsTextHeader1.SetFontWeight(System.Windows.FontWeights.Bold);
                 mpsTextHeader1.TextAlignment = TextAlignment.Center;
                 // With TextAlignment.Center, x = 380 is the centre of the company name rather than
@@ -424,34 +424,34 @@ namespace VALNEVIK.Huxley.RF.Framework.Forms
                 // Line breaks in the address are flattened so it renders as a single header line.
                 // The Replace call needs CompanyAddress to be non-null.
                 var mpsTextHeader2 = new FormattedText(_formsParams.CompanyAddress.Replace("\r\n", " "), System.Globalization.CultureInfo.CurrentCulture,
-                         FlowDirection.LeftToRight, new Typeface("Arial"), 20, Brushes.Black, dpi);
+                         FlowDirection.LeftToRight, new Typeface("Arial"), 20, Brushes.Black, pixelsPerDip);
                 dct.DrawText(mpsTextHeader2, new Point(180, -180));
 
                 var mpsTextHeader3 = new FormattedText("M-Powered Import Assist Activity Report", System.Globalization.CultureInfo.CurrentCulture,
-                         FlowDirection.LeftToRight, new Typeface("Arial"), 30, Brushes.Black, dpi);
+                         FlowDirection.LeftToRight, new Typeface("Arial"), 30, Brushes.Black, pixelsPerDip);
                 mpsTextHeader3.SetFontWeight(System.Windows.FontWeights.Bold);
                 dct.DrawText(mpsTextHeader3, new Point(90, -150));
 
                 var mpsTextHeader4 = new FormattedText("Date Processed: " + _formsParams.PaymentProcessedDate, System.Globalization.CultureInfo.CurrentCulture,
-                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, dpi);
+                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, pixelsPerDip);
                 mpsTextHeader4.SetFontWeight(System.Windows.FontWeights.Bold);
                 dct.DrawText(mpsTextHeader4, new Point(0, -100));
 
                 var mpsTextHeader5 = new FormattedText("Time Processed: " + _formsParams.PaymentProcessedTime, System.Globalization.CultureInfo.CurrentCulture,
-                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, dpi);
+                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, pixelsPerDip);
                 mpsTextHeader5.SetFontWeight(System.Windows.FontWeights.Bold);
                 dct.DrawText(mpsTextHeader5, new Point(0, -80));
 
                 var mpsTextHeader6 = new FormattedText("M-Powered Payment File:" + _formsParams.FileName, System.Globalization.CultureInfo.CurrentCulture,
-                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, dpi);
+                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, pixelsPerDip);
                 dct.DrawText(mpsTextHeader6, new Point(0, -40));
 
                 var mpsTextHeader7 = new FormattedText("Payment Advice Date:" + _formsParams.AdviceDate, System.Globalization.CultureInfo.CurrentCulture,
-                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, dpi);
+                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, pixelsPerDip);
                 dct.DrawText(mpsTextHeader7, new Point(0, -20));
 
                 var mpsTextHeader8 = new FormattedText("Payee Number:" + _formsParams.PayeeNumber, System.Globalization.CultureInfo.CurrentCulture,
-                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, dpi);
+                         FlowDirection.LeftToRight, new Typeface("Arial"), 17, Brushes.Black, pixelsPerDip);
                 dct.DrawText(mpsTextHeader8, new Point(600, -40));
             }
             DrawingVisual dvF = new DrawingVisual();
