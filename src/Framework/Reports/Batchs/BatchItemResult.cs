@@ -26,8 +26,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
     public BatchItemResult(IRptBatchLine item)
     {
       this.Name = item.Name;
-      this.ReportType = (VALNEVIK.Huxley.API.Enums.ReportTypes) item.ReportType;
-      this.Order = new int?(item.Order);
+      this.ReportType = item.ReportType;
+      this.Order = item.Order;
     }
   }
 }

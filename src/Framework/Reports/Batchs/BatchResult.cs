@@ -16,7 +16,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
       {
         if (this.Items == null)
           return 0;
-        return this.Items.Count<IBatchItemResult>();
+        return this.Items.Count();
       }
     }
 
@@ -26,7 +26,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
       {
         // Orders by Order, then by Name; this throws if Items has been set to null, unlike
         // ItemsCount.
-        return this.Items.OrderBy<IBatchItemResult, int?>((System.Func<IBatchItemResult, int?>) (i => i.Order)).ThenBy<IBatchItemResult, string>((System.Func<IBatchItemResult, string>) (i => i.Name));
+        return this.Items.OrderBy(i => i.Order).ThenBy(i => i.Name);
       }
     }
 
@@ -39,17 +39,17 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
       get
       {
         if (this.ItemsCount == 0)
-          return new bool?();
-        if (this.Items.Any<IBatchItemResult>((System.Func<IBatchItemResult, bool>) (i => !i.Succeed.HasValue)))
-          return new bool?(false);
-        if (this.Items.Any<IBatchItemResult>((System.Func<IBatchItemResult, bool>) (i =>
+          return null;
+        if (this.Items.Any(i => !i.Succeed.HasValue))
+          return false;
+        if (this.Items.Any(i =>
         {
           if (i.Succeed.HasValue)
             return !i.Succeed.Value;
           return false;
-        })))
-          return new bool?(false);
-        return new bool?(true);
+        }))
+          return false;
+        return true;
       }
     }
 
@@ -60,8 +60,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
         // Returns null, not an empty sequence, when there are no items, so callers must check for
         // null.
         if (this.ItemsCount == 0)
-          return (IEnumerable<IBatchItemResult>) null;
-        return this.Items.Where<IBatchItemResult>((System.Func<IBatchItemResult, bool>) (i => !i.Succeed.HasValue)).OrderBy<IBatchItemResult, int?>((System.Func<IBatchItemResult, int?>) (i => i.Order)).ThenBy<IBatchItemResult, string>((System.Func<IBatchItemResult, string>) (i => i.Name));
+          return null;
+        return this.Items.Where(i => !i.Succeed.HasValue).OrderBy(i => i.Order).ThenBy(i => i.Name);
       }
     }
 
@@ -72,19 +72,19 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
         // Failed means Succeed is false; items that never ran are left out here and listed by
         // NotExecutedItems.
         if (this.ItemsCount == 0)
-          return (IEnumerable<IBatchItemResult>) null;
-        return this.Items.Where<IBatchItemResult>((System.Func<IBatchItemResult, bool>) (i =>
+          return null;
+        return this.Items.Where(i =>
         {
           if (i.Succeed.HasValue)
             return !i.Succeed.Value;
           return false;
-        })).OrderBy<IBatchItemResult, int?>((System.Func<IBatchItemResult, int?>) (i => i.Order)).ThenBy<IBatchItemResult, string>((System.Func<IBatchItemResult, string>) (i => i.Name));
+        }).OrderBy(i => i.Order).ThenBy(i => i.Name);
       }
     }
 
     public BatchResult()
     {
-      this.Items = (IEnumerable<IBatchItemResult>) new List<BatchItemResult>();
+      this.Items = new List<BatchItemResult>();
     }
   }
 }
