@@ -106,7 +106,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
                         // Month names are matched against en-US names (culture 1033), so this only
                         // works while the enum member names read exactly like English month names;
                         // an unmatched name leaves month at 1.
-                        if (name == new DateTime(2000, index, 1).ToString("MMMM", (IFormatProvider)cultureInfo))
+                        if (name == new DateTime(2000, index, 1).ToString("MMMM", cultureInfo))
                         {
                             month = index;
                             break;
@@ -114,13 +114,11 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
                     }
                     // Finds the fiscal month whose calendar month matches; with a July start,
                     // February maps to key 8 and falls in the following calendar year.
-                    KeyValuePair<int, DateTime> keyValuePair = fiscalYearStartDateDict.First<KeyValuePair<int, DateTime>>((Func<KeyValuePair<int, DateTime>, bool>)(i => i.Value.Month == month));
-                    this.FromDate = new DateTime?(keyValuePair.Value);
-                    startDate = this.FromDate.Value;
-                    date = startDate.AddMonths(1);
+                    KeyValuePair<int, DateTime> keyValuePair = fiscalYearStartDateDict.First(i => i.Value.Month == month);
+                    this.FromDate = keyValuePair.Value;
                     // The end is one second before the next month starts, so a 1 February start
                     // ends at 28 or 29 February 23:59:59.
-                    this.ToDate = new DateTime?(date.AddSeconds(-1.0));
+                    this.ToDate = this.FromDate.Value.AddMonths(1).AddSeconds(-1.0);
                     return;
                 case VALNEVIK.Huxley.API.Enums.ReportBatchPeriod.Q1:
                 case VALNEVIK.Huxley.API.Enums.ReportBatchPeriod.Q2:
@@ -151,12 +149,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.Batchs
                             lastMonth = 12;
                             break;
                     }
-                    this.FromDate = new DateTime?(fiscalYearStartDateDict[firstMonth]);
-                    startDate = fiscalYearStartDateDict[lastMonth];
-                    date = startDate.AddMonths(1);
+                    this.FromDate = fiscalYearStartDateDict[firstMonth];
                     // For a July start and Q2, FromDate is 1 October and ToDate is 31 December
                     // 23:59:59.
-                    this.ToDate = new DateTime?(date.AddSeconds(-1.0));
+                    this.ToDate = fiscalYearStartDateDict[lastMonth].AddMonths(1).AddSeconds(-1.0);
                     return;
                 // Any other period leaves FromDate and ToDate null.
                 default:
