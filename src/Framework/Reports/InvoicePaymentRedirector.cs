@@ -21,8 +21,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
 
         private static string BuildRedirectUrl(string domain, string dataFileGuid, string serialNumber, string medium, string region)
         {
-            var invoicePaymentsUrl = $"{domain}{"redirect?target="}{TransactionList}{"&cdf="}{dataFileGuid}{"&sn="}{serialNumber}{"&source=ARL"}{"&medium="}{medium}{"&region="}{region}";
-            return invoicePaymentsUrl;
+            return $"{domain}{"redirect?target="}{TransactionList}{"&cdf="}{dataFileGuid}{"&sn="}{serialNumber}{"&source=ARL"}{"&medium="}{medium}{"&region="}{region}";
         }
     }
 }
