@@ -97,10 +97,10 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                 return;
             }
 
-            var tabControl = e.AddedItems[0] as TabItem;
-            if (tabControl != null)
+            var tabItem = e.AddedItems[0] as TabItem;
+            if (tabItem != null)
             {
-                var ucReportDescription = tabControl.Content as UcReportDescription;
+                var ucReportDescription = tabItem.Content as UcReportDescription;
                 // Deselects the report that was selected on the newly shown tab, so no stale
                 // choice stays highlighted there.
                 if (ucReportDescription != null && ucReportDescription.SelectionTree.SelectedReport != null)
@@ -285,9 +285,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
 
             if (customReports != null && customReports.Count() > 0)
             {
-                var uniqueReportTypes = customReports.Select(cusReport => (ReportTypes)(cusReport.ReportType.Value));
+                var reportTypes = customReports.Select(cusReport => (ReportTypes)(cusReport.ReportType.Value));
 
-                foreach (var reportType in uniqueReportTypes)
+                foreach (var reportType in reportTypes)
                 {
                     // Skips types already allowed. A denied type is checked again each time it
                     // occurs.
