@@ -19,9 +19,8 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports.ReportSelection.CardGroup
 
         protected override IReportSelectionRadioButton GetDefaultReport()
         {
-            // Defaults to the customer cards report; both enums are compared as ints because their
-            // types differ.
-            return this.GetChildrenByType<ReportSelectionRadioButton>().FirstOrDefault(r => (int)r.ReportType == (int)ReportTypes.CustomerCards);
+            // Defaults to the customer cards report.
+            return this.GetChildrenByType<ReportSelectionRadioButton>().FirstOrDefault(r => r.ReportType == ReportTypes.CustomerCards);
         }
 
         protected override void OnInitialized(EventArgs e)
