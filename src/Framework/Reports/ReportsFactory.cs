@@ -627,9 +627,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                     // The access-key underscore is removed from the header text, so "_Sales" is
                     // stored as "Sales". This strips every underscore, including ones meant
                     // literally.
-                    var rgName = DeformatAccessKey(rgTabItem.Header.ToString());
+                    var name = DeformatAccessKey(rgTabItem.Header.ToString());
                     // Fill ReportGroup DataTable
-                    reportGroupsDt.Rows.Add(reportGroupType, /*groupIndex*/rgIdx, rgName);
+                    reportGroupsDt.Rows.Add(reportGroupType, /*groupIndex*/rgIdx, name);
 
                     // Get the Reports Group DataTemplate
                     var rsGroupExpanders = rgTabItem.GetChildrenByType<Expander>();
@@ -648,9 +648,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                         rsgIdx++; //This index is unique in its scope
                         if (rsgExpander.IsEnabled && rsgExpander.Visibility == Visibility.Visible)
                         {
-                            rgName = DeformatAccessKey(rsgExpander.Header.ToString());
+                            name = DeformatAccessKey(rsgExpander.Header.ToString());
                             // Fill ReportSubGroup DataTable
-                            reportSubGroupsDt.Rows.Add(rsgIndex, reportGroupType, rsgIdx, rgName);
+                            reportSubGroupsDt.Rows.Add(rsgIndex, reportGroupType, rsgIdx, name);
 
                             var rbIdx = -1;
                             foreach (var rbReportType in rsgExpander.GetChildrenByType<ReportSelectionRadioButton>())
@@ -661,9 +661,9 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
                                     // visible, enabled buttons. For example, buttons that are
                                     // visible, hidden, visible get Index 0 and 1.
                                     rbIdx++;
-                                    rgName = DeformatAccessKey(rbReportType.Content.ToString());
+                                    name = DeformatAccessKey(rbReportType.Content.ToString());
                                     // Fill ReportType DataTable
-                                    reportTypesDt.Rows.Add(rbReportType.ReportType, rsgIndex, rbIdx, rgName);
+                                    reportTypesDt.Rows.Add(rbReportType.ReportType, rsgIndex, rbIdx, name);
                                 }
                             }
                         }
