@@ -940,8 +940,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
             // null before any report runs. A null return therefore means either a disposed context
             // or a cancelled dialog.
             var printDialog = new PrintDialog();
-            var showDialog = printDialog.ShowDialog();
-            if (showDialog != true)
+            if (printDialog.ShowDialog() != true)
             {
                 return null;
             }
@@ -1113,8 +1112,7 @@ namespace VALNEVIK.Huxley.RF.Framework.Reports
             if (reportWorkspaceViewModel != null)
             {
                 var printDialog = new PrintDialog();
-                var showDialog = printDialog.ShowDialog();
-                if (showDialog != true)
+                if (printDialog.ShowDialog() != true)
                 {
                     return;
                 }
