@@ -26,7 +26,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
         /// Visibility of each enabled, user-hideable column when the dialog opened. Undo writes
         /// these back, in any order, because each entry is independent.
         /// </summary>
-        private Dictionary<ReportColumn, Visibility> OriginalIndexes = new Dictionary<ReportColumn, Visibility>();
+        private Dictionary<ReportColumn, Visibility> OriginalVisibilities = new Dictionary<ReportColumn, Visibility>();
         /// <summary>
         /// The grid's own column collection, set in OnLoaded. It stays null until then, and the OK
         /// check is skipped while it is null.
@@ -94,7 +94,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
                 foreach(ReportColumn dgc in rvc)
                 {
                     // Call once per dialog: Add throws for a column already recorded.
-                    OriginalIndexes.Add(dgc, dgc.Visibility);
+                    OriginalVisibilities.Add(dgc, dgc.Visibility);
                 }
 
                 // Both lists are views over queries filtered on Visibility. RefreshLists
@@ -119,10 +119,10 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
 
         private void Undo()
         {
-            foreach (KeyValuePair<ReportColumn, Visibility> origIndx in OriginalIndexes)
+            foreach (KeyValuePair<ReportColumn, Visibility> originalVisibility in OriginalVisibilities)
             {
-                DataGridColumn dgc = origIndx.Key as ReportColumn;
-                dgc.Visibility = origIndx.Value;
+                DataGridColumn dgc = originalVisibility.Key;
+                dgc.Visibility = originalVisibility.Value;
             }
         }
 
