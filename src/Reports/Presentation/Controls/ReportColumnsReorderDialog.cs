@@ -138,7 +138,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
             // columns already restored and does not displace them.
             foreach(KeyValuePair<ReportColumn,int> origIndx in OriginalIndexes.OrderBy(o => o.Value))
             {
-                DataGridColumn dgc = origIndx.Key as ReportColumn;
+                DataGridColumn dgc = origIndx.Key;
                 dgc.DisplayIndex = origIndx.Value;
             }
         }
