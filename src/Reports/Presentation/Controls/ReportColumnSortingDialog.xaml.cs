@@ -159,7 +159,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
                     DataGridTextColumn textColumn = column as DataGridTextColumn;
                     if (textColumn != null && textColumn.Binding != null)
                     {
-                        string binding = (textColumn.Binding as Binding).Path.Path;
+                        string propertyName = (textColumn.Binding as Binding).Path.Path;
                         if (column is ReportColumn)
                         {
                             ReportColumn col = column as ReportColumn;
@@ -173,13 +173,13 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation.Controls
                             // instead.
                             if (col.UseThisFieldForSorting.IsBlank() == false)
                             {
-                                binding = col.UseThisFieldForSorting;
+                                propertyName = col.UseThisFieldForSorting;
                             }
                         }
 
-                        ColumnEntry entry = new ColumnEntry() { ColumnText = (column.Header != null ? column.Header.ToString() : string.Empty), ColumnPropName = binding };
+                        ColumnEntry entry = new ColumnEntry() { ColumnText = (column.Header != null ? column.Header.ToString() : string.Empty), ColumnPropName = propertyName };
                         AllColumns.Add(entry);
-                        columnNames.Add(binding);
+                        columnNames.Add(propertyName);
                     }
                 }
             }
