@@ -450,7 +450,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation
             galleryPageSize.Items.Clear();
             foreach (var ps in pageSizes)
             {
-                var headerdHeader = new HeaderedContentControl
+                var pageSizeHeader = new HeaderedContentControl
                 {
                     FontWeight = FontWeights.Bold,
                     Margin = new Thickness(10, 0, 0, 0),
@@ -460,7 +460,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation
                 // custom icon and are collapsed below.
                 if (ps.PageMediaSizeName != PageMediaSizeName.Unknown)
                 {
-                    headerdHeader.Content = new TextBlock
+                    pageSizeHeader.Content = new TextBlock
                     {
                         FontWeight = FontWeights.Normal,
                         Text = string.Format("{0} cm x {1} cm  ", ps.Width.ToCm(), ps.Height.ToCm())
@@ -469,7 +469,7 @@ namespace VALNEVIK.Huxley.RF.Reports.Presentation
 
                 var ri = new RFRibbonGalleryItem
                 {
-                    Content = headerdHeader
+                    Content = pageSizeHeader
                 };
                 // Load an Icon 
                 var image = new BitmapImage();
